@@ -1,0 +1,9 @@
+namespace AlleLix.GlobalClasses
+{
+    /// <summary>
+    /// Declares no members, so instances carry no state.
+    /// </summary>
+    public class GlobalData
+    {
+    }
+}
