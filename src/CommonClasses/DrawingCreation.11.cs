@@ -9,7 +9,7 @@ namespace AlleLix.CommonClasses
     /// <summary>
     /// Builds CAD drawing scripts from the selections held in Declarations.
     /// </summary>
-    public class DrawingCreation
+    public partial class DrawingCreation
     {
         /// <summary>
         /// Writes one .scr file per combination of selections into the Scripts folder under

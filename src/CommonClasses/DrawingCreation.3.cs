@@ -4,7 +4,7 @@ using System.IO;
 
 namespace AlleLix.CommonClasses
 {
-    public class DrawingCreation
+    public partial class DrawingCreation
     {
         /// <summary>
         /// Writes one CAD script per drawing combination, then runs them all at the end. If

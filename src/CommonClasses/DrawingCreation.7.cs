@@ -4,7 +4,7 @@ using System.IO;
 
 namespace AlleLix.CommonClasses
 {
-    public class DrawingCreation
+    public partial class DrawingCreation
     {
         public void Create_Drg_Script_NXFRCX_2RD_1RD_NXRM_H_1C()
         {
