@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AlleLix.CommonClasses;
+using Xunit;
+
+namespace AlleLix.Tests
+{
+    public class DrawingCreationTests : IDisposable
+    {
+        readonly string strOutput = Path.Combine(Path.GetTempPath(), "AlleLix-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>
+        /// Points the program at the repository's stand-in for the CAD core console.
+        /// </summary>
+        public DrawingCreationTests()
+        {
+            Declarations.strAutoCadInstallPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(strOutput))
+                Directory.Delete(strOutput, true);
+        }
+
+        [Fact]
+        public void GenerateDrawings_WritesTheScriptAndTheConsoleMakesDwgAndPdf()
+        {
+            // The arguments that Generate_Drawings builds for this room.
+            new DrawingCreation("NXRCFX-2RD", "NONE", "NXRC-UL924", "NXHNB2", false, true, false, "NXSMP-OMNI",
+                new List<string> { "2" }, new List<string>(), new List<string>(), new List<string>(),
+                "SMART SWITCHES", "NXSW-2", new List<string> { "3" }, strOutput).Create_Wiring_Diagram();
+
+            string name = "NXRCFX-2RD,NXRC-UL924,NXHNB2,NXSMP-OMNI_2,NXSW-2_3";
+            string title = Path.Combine(strOutput, "NXRCFX-2RD,NXRC-UL924,NXHNB2");
+            Assert.True(File.Exists(Path.Combine(strOutput, "Scripts", name + ".scr")));
+            string[] dwg = File.ReadAllLines(Path.Combine(title, "DWG", "NXSMP-OMNI,NXSW-2", name + ".dwg"));
+            string[] pdf = File.ReadAllLines(Path.Combine(title, "PDF", "NXSMP-OMNI,NXSW-2", name + ".pdf"));
+
+            string blocks = Declarations.strBlocksFilePath;
+            Assert.Equal(blocks + @"BaseFiles\NXRCFX-2RD-1C\NXRCFX-2RD_NXRC-UL924_NXHNB2_1C.dwg", dwg[0]);
+            Assert.Single(dwg, blocks + @"NXSMP\NXSMPLink.dwg");
+            Assert.Equal(2, dwg.Count(b => b == blocks + @"NXSMP\NXSMP-OMNI.dwg"));
+            Assert.Equal(3, dwg.Count(b => b == blocks + @"Switches\NXSW-2.dwg"));
+            Assert.Equal(dwg, pdf);
+        }
+
+        [Theory]
+        [InlineData("NONE", "NONE")]
+        [InlineData("NONE", "NXHNB2")]
+        [InlineData("NONE", "NXRM-H")]
+        [InlineData("NXRC-UL924", "NONE")]
+        [InlineData("NXRC-UL924", "NXHNB2")]
+        [InlineData("NXRC-UL924", "NXRM-H")]
+        [InlineData("UL1008BCELTS1277", "NONE")]
+        [InlineData("UL1008BCELTS1277", "NXHNB2")]
+        [InlineData("UL1008BCELTS1277", "NXRM-H")]
+        [InlineData("ALCR1277", "NONE")]
+        [InlineData("ALCR1277", "NXHNB2")]
+        [InlineData("ALCR1277", "NXRM-H")]
+        public void CreateWiringDiagram_EveryEmergencyAndBridgeBranchDrawsOnItsBaseDrawing(string strEmergency, string strBridge)
+        {
+            new DrawingCreation("NXRCFX-1RD", "NONE", strEmergency, strBridge, false, false, true, "",
+                new List<string>(), new List<string> { "1" }, new List<string> { "2" }, new List<string> { "3" },
+                "SPECIALITY SWITCHES", "NXSW-TH3", new List<string> { "2" }, strOutput).Create_Wiring_Diagram();
+
+            Assert.Single(Directory.GetFiles(Path.Combine(strOutput, "Scripts"), "*.scr"));
+            string dwg = Assert.Single(Directory.GetFiles(strOutput, "*.dwg", SearchOption.AllDirectories));
+            Assert.Equal(Declarations.strBlocksFilePath + @"BaseFiles\NXRCFX-1RD-1C\" + StandardFunctions.GetBaseFileDet() + ".dwg", File.ReadAllLines(dwg)[0]);
+        }
+    }
+}
