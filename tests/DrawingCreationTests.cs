@@ -70,5 +70,21 @@ namespace AlleLix.Tests
             string dwg = Assert.Single(Directory.GetFiles(strOutput, "*.dwg", SearchOption.AllDirectories));
             Assert.Equal(Declarations.strBlocksFilePath + @"BaseFiles\NXRCFX-1RD-1C\" + StandardFunctions.GetBaseFileDet() + ".dwg", File.ReadAllLines(dwg)[0]);
         }
+
+        [Theory]
+        [InlineData("0", "2", "3", "1", @"Switches\SwitchLine-DS.dwg;Switches\NXSW-1.dwg;OSOM-OL-23.dwg")]
+        [InlineData("1", "2", "0", "0", "OSOM-2-DS.dwg")]
+        [InlineData("0", "0", "3", "0", "OSLO-3.dwg")]
+        [InlineData("1", "0", "0", "1", @"Switches\SwitchLine-DS.dwg;Switches\NXSW-1.dwg;DS.dwg")]
+        [InlineData("0", "0", "0", "1", @"Switches\SwitchLine.dwg;Switches\NXSW-1.dwg")]
+        public void CreateWiringDiagram_SensorLayoutPicksTheSensorBlockAndTheSwitchPort(string strDS, string strOM, string strLO, string strSwitchQty, string strBlocks)
+        {
+            new DrawingCreation("NXRCFX-2RD", "NONE", "NONE", "NONE", false, false, true, "",
+                new List<string>(), new List<string> { strDS }, new List<string> { strOM }, new List<string> { strLO },
+                "SMART SWITCHES", "NXSW-1", new List<string> { strSwitchQty }, strOutput).Create_Wiring_Diagram();
+
+            string dwg = Assert.Single(Directory.GetFiles(strOutput, "*.dwg", SearchOption.AllDirectories));
+            Assert.Equal(strBlocks.Split(';').Select(b => Declarations.strBlocksFilePath + b), File.ReadAllLines(dwg).Skip(1));
+        }
     }
 }
