@@ -19,5 +19,17 @@ namespace AlleLix.Tests
             command.Execute(null);
             Assert.True(boolRan);
         }
+
+        [Fact]
+        public void ICommand_RunsTheObjectParameterActionAndAsksItsPredicate()
+        {
+            object ran = null;
+            ICommand command = new DelegateCommand(p => ran = p, p => p != null);
+
+            Assert.False(command.CanExecute(null));
+            Assert.True(command.CanExecute("folder"));
+            command.Execute("folder");
+            Assert.Equal("folder", ran);
+        }
     }
 }

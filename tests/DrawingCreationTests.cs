@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using AlleLix.CommonClasses;
@@ -45,6 +46,43 @@ namespace AlleLix.Tests
             Assert.Equal(2, dwg.Count(b => b == blocks + @"NXSMP\NXSMP-OMNI.dwg"));
             Assert.Equal(3, dwg.Count(b => b == blocks + @"Switches\NXSW-2.dwg"));
             Assert.Equal(dwg, pdf);
+        }
+
+        [Fact]
+        public void GenerateDrawings_WritesPointsWithADecimalDotUnderACommaCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                new DrawingCreation("NXRCFX-2RD", "NONE", "NXRC-UL924", "NXHNB2", false, true, false, "NXSMP-OMNI",
+                    new List<string> { "2" }, new List<string>(), new List<string>(), new List<string>(),
+                    "SMART SWITCHES", "NXSW-2", new List<string> { "3" }, strOutput).Create_Wiring_Diagram();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            string[] script = File.ReadAllLines(Directory.GetFiles(Path.Combine(strOutput, "Scripts"))[0]);
+            Assert.Contains("0.1102,-0.5741", script);
+            Assert.DoesNotContain(script, l => l.Contains("0,1102"));
+        }
+
+        [Theory]
+        [InlineData("NONE", "SR-S2")]
+        [InlineData("NXRC-UL924", "SR-S2")]
+        [InlineData("UL1008BCELTS1277", "SR-S2")]
+        [InlineData("ALCR1277", "SR-S3")]
+        public void CreateWiringDiagram_EachOmLoPairGetsTheScaleOfItsOwnCounts(string strEmergency, string strSmallScale)
+        {
+            new DrawingCreation("NXRCFX-2RD", "NONE", strEmergency, "NONE", false, false, true, "",
+                new List<string>(), new List<string> { "0" }, new List<string> { "1", "3" }, new List<string> { "1", "3" },
+                "SMART SWITCHES", "NXSW-1", new List<string> { "1" }, strOutput).Create_Wiring_Diagram();
+
+            string[][] scripts = Directory.GetFiles(Path.Combine(strOutput, "Scripts")).Select(File.ReadAllLines).ToArray();
+            Assert.Contains(strSmallScale, scripts.Single(s => s.Any(l => l.EndsWith("OSOM-OL-11.dwg\""))));
+            Assert.Contains("SR-S0", scripts.Single(s => s.Any(l => l.EndsWith("OSOM-OL-33.dwg\""))));
         }
 
         [Theory]

@@ -23,6 +23,21 @@ namespace AlleLix.Commands
         public event EventHandler CanExecuteChanged;
 
         /// <summary>
+        /// Held here so that commands keeping their handlers as weak references do not lose it.
+        /// </summary>
+        private readonly EventHandler forwardCanExecuteChanged;
+
+        public CommandReference()
+        {
+            forwardCanExecuteChanged = (sender, e) =>
+            {
+                EventHandler handler = CanExecuteChanged;
+                if (handler != null)
+                    handler(sender, e);
+            };
+        }
+
+        /// <summary>
         /// Returns false while no Command is bound, so a bound control stays disabled until the
         /// binding supplies one.
         /// </summary>
@@ -41,7 +56,7 @@ namespace AlleLix.Commands
 
         /// <summary>
         /// Moves the forwarded CanExecuteChanged subscription from the old command to the new one.
-        /// It uses the delegate that the event holds at the moment Command changes.
+        /// The forwarder raises this reference's event with the handlers it holds when it fires.
         /// </summary>
         private static void OnCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -50,10 +65,10 @@ namespace AlleLix.Commands
             ICommand newCommand = e.NewValue as ICommand;
 
             if (oldCommand != null)
-                oldCommand.CanExecuteChanged -= commandRef.CanExecuteChanged;
+                oldCommand.CanExecuteChanged -= commandRef.forwardCanExecuteChanged;
 
             if (newCommand != null)
-                newCommand.CanExecuteChanged += commandRef.CanExecuteChanged;
+                newCommand.CanExecuteChanged += commandRef.forwardCanExecuteChanged;
         }
 
         public ICommand Command

@@ -17,9 +17,9 @@ namespace AlleLix.Commands
         #region Fields
 
         /// <summary>
-        /// There are two independent delegate pairs. ICommand callers reach only the parameterless
-        /// pair, through the explicit interface members. The object-parameter pair is reached only
-        /// through the public CanExecute(object) and Execute(object).
+        /// There are two independent delegate pairs, and each constructor fills one of them. The
+        /// explicit ICommand members ask both CanExecute checks and run the pair that was filled,
+        /// so a command built either way works when a control binds it.
         /// </summary>
         readonly Action pExecuteMethod = null;
         readonly Func<bool> pCanExecuteMethod = null;
@@ -65,8 +65,8 @@ namespace AlleLix.Commands
         public DelegateCommand(Action<object> execute, Predicate<object> canExecute)
           : this()
         {
-            // this() sets nothing else, so pExecuteMethod stays null and Execute() does nothing
-            // for this instance.
+            // this() sets nothing else, so pExecuteMethod stays null and ICommand.Execute runs
+            // this execute action instead.
             this.canExecute = canExecute;
             this.execute = execute;
         }
@@ -216,13 +216,20 @@ namespace AlleLix.Commands
 
         bool ICommand.CanExecute(object parameter)
         {
-            // The parameter is ignored; only pCanExecuteMethod decides.
-            return CanExecute();
+            // Each check is true when its own delegate is missing.
+            return CanExecute() && CanExecute(parameter);
         }
 
         void ICommand.Execute(object parameter)
         {
-            Execute();
+            if (execute != null)
+            {
+                Execute(parameter);
+            }
+            else
+            {
+                Execute();
+            }
         }
 
         #endregion
@@ -395,9 +402,9 @@ namespace AlleLix.Commands
 
         void ICommand.Execute(object parameter)
         {
-            // A parameter that is not a T throws InvalidCastException. A null parameter with a
-            // value-type T throws NullReferenceException when unboxed.
-            Execute((T)parameter);
+            // A parameter that is not a T throws InvalidCastException. A null parameter, which
+            // CanExecute allows when no predicate is set, runs the action with default(T).
+            Execute(parameter == null ? default(T) : (T)parameter);
         }
 
         #endregion

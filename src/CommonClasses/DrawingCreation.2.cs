@@ -532,11 +532,10 @@ namespace AlleLix.CommonClasses
                             }
                             else
                             {
-                                // The sum uses the first OM and LO entries, not the current
-                                // combination, so every combination in the run gets the same
-                                // scale. Example: OM {"1","4"} with LO {"2"} gives 1 + 2 = 3 < 5,
-                                // so both "12" and "42" get 1.15xp with SR-S2.
-                                if (isBothOmsAndLos && (System.Convert.ToInt16(Declarations.strOM[0]) + System.Convert.ToInt16(Declarations.strLO[0])) < 5)
+                                // The sum uses the current combination. Example: OM {"1","4"}
+                                // with LO {"2"} gives "12" 1.15xp with SR-S2 and "42" 1.05xp with
+                                // SR-S0.
+                                if (isBothOmsAndLos && (System.Convert.ToInt16(otherdevices[i].Substring(0, 1)) + System.Convert.ToInt16(otherdevices[i].Substring(1))) < 5)
                                 {
                                     objStreamWriter.WriteLine("1.15xp");
                                     objStreamWriter.WriteLine("CANNOSCALE");

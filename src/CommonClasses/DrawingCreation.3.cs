@@ -494,11 +494,10 @@ namespace AlleLix.CommonClasses
                             {
                                 if (dblBoolOMndLO)
                                 {
-                                    // This sums the first OM and LO entries, not the current pair,
-                                    // so every drawing in a run gets the same scale. For example,
-                                    // OM 2 plus LO 3 is 5, which is not below 5, so the 1.05xp
-                                    // view with SR-S0 is used.
-                                    if (Convert.ToInt16(Declarations.strOM[0]) + Convert.ToInt16(Declarations.strLO[0]) < 5)
+                                    // This sums the current OM and LO pair. For example, OM 2 plus
+                                    // LO 3 is 5, which is not below 5, so the 1.05xp view with
+                                    // SR-S0 is used.
+                                    if (Convert.ToInt16(strFanBlocks[j].Substring(0, 1)) + Convert.ToInt16(strFanBlocks[j].Substring(1)) < 5)
                                     {
                                         sw.WriteLine("1.15xp");
                                         sw.WriteLine("CANNOSCALE");

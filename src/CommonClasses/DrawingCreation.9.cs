@@ -556,11 +556,10 @@ namespace AlleLix.CommonClasses
                             {
                                 if (boolPS_OM_LO)
                                 {
-                                    // The test reads the first OM and LO entries for every
-                                    // combination, not the ones in lstPS[m]. With "3" and "3" the
-                                    // sum is 6, so every layout with switches gets 1.05xp and
-                                    // SR-S0.
-                                    if (Convert.ToInt16(Declarations.strOM[0]) + Convert.ToInt16(Declarations.strLO[0]) > 5 && Declarations.SwitchType[j] != "0")
+                                    // The test reads the OM and LO counts of lstPS[m]. With "3"
+                                    // and "3" the sum is 6, so that layout with switches gets
+                                    // 1.05xp and SR-S0.
+                                    if (Convert.ToInt16(lstPS[m].Substring(0, 1)) + Convert.ToInt16(lstPS[m].Substring(1)) > 5 && Declarations.SwitchType[j] != "0")
                                     {
                                         ctrlWriteFile.WriteLine("1.05xp");
                                         ctrlWriteFile.WriteLine("CANNOSCALE");

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 
 namespace AlleLix.CommonClasses
 {
@@ -51,6 +53,10 @@ namespace AlleLix.CommonClasses
         /// </summary>
         public void Create_Wiring_Diagram()
         {
+            // The CAD prompts read a dot as the decimal separator, a comma between coordinates and
+            // "/" in dates, so numbers and dates are written the same on every machine.
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+
             /* Calculating all distinct poistions required for the drawing */
             Declarations.PtPortSP1[0] = 2.604E-01;
             Declarations.PtPortSP1[1] = -5.741E-01;
@@ -649,10 +655,9 @@ namespace AlleLix.CommonClasses
                             {
                                 if (boolOMLO)
                                 {
-                                    // The scale choice uses the first OM and LO entries for every
-                                    // drawing, not the current pair. For example 2 + 2 = 4 gives
-                                    // SR-S2, and 3 + 2 = 5 gives SR-S0.
-                                    if (Convert.ToInt16(Declarations.strOM[0]) + Convert.ToInt16(Declarations.strLO[0]) < 5)
+                                    // The scale choice uses the current OM and LO pair. For
+                                    // example 2 + 2 = 4 gives SR-S2, and 3 + 2 = 5 gives SR-S0.
+                                    if (Convert.ToInt16(OMLO[j].Substring(0, 1)) + Convert.ToInt16(OMLO[j].Substring(1)) < 5)
                                     {
                                         sw.WriteLine("1.15xp");
                                         sw.WriteLine("CANNOSCALE");

@@ -291,8 +291,8 @@ namespace AlleLix.ViewModel
             // The selections above each rewrite or blank LabelDescText, so the label is set last
             // to name the default controller.
             LabelDescText = _Controller1Text;
-            // intPBUController already holds the total from the GetPBUForController calls made by
-            // the selection setters above, so it is shown without recomputing.
+            // Recomputed from the default choices made above.
+            GetPBUForController();
             PDULoadDet = "PBU (Total Available Power) = " + Convert.ToString(intPBUController);
             // Also hides the progress indicator and re-enables the window, so Reset restores these
             // too.
@@ -972,6 +972,7 @@ namespace AlleLix.ViewModel
                         // Quantities from the previous type stay in InputDet. GetPBUForController
                         // ignores them while the type is NONE, and Generate_Drawings passes "0"
                         // instead.
+                        GetPBUForController();
                         SetImageOptions(OptNone);
                         SensorDesc1 = _DsDesc1;
                         SensorDesc2 = _DsDesc2;
@@ -1403,9 +1404,9 @@ namespace AlleLix.ViewModel
         /// <summary>
         /// Choosing a switch series rebuilds the type list for that series and selects its first
         /// type with quantity 1. The type is set before the quantity and both setters recompute the
-        /// budget, so the final figure reflects both. Any other series only turns off the type
-        /// selector and changes the picture; the type and quantity kept in InputDet are not cleared
-        /// here.
+        /// budget, so the final figure reflects both. Any other series turns off the type selector,
+        /// changes the picture and recomputes the budget, which then leaves out the type and
+        /// quantity still kept in InputDet.
         /// </summary>
         public NXSwitchSeries NXSwitchSeriesSel
         {
@@ -1480,6 +1481,7 @@ namespace AlleLix.ViewModel
                     else
                     {
                         boolSwitchOpt = false;
+                        GetPBUForController();
                         SetImageOptions(_OptNone);
                     }
                     SetPropertyChanged("NXSwitchSeriesSel");
@@ -1856,10 +1858,10 @@ namespace AlleLix.ViewModel
                 if (HIntNXOSLOQty != 0)
                 { intPBUController -= (HIntNXOSLOQty * 4); }
             }
-            // Wall stations are charged whenever the stored quantity is non-zero; the series is
-            // not checked here. The NXSW-TH3 text must match its entry in SpecSwitchesList exactly
+            // Wall stations are charged only while a series is chosen, as Generate_Drawings passes
+            // them only then. The NXSW-TH3 text must match its entry in SpecSwitchesList exactly
             // to get the higher charge.
-            if (HIntNXWallStationQty!=0)
+            if (HStrNXWallStationSeries != _OptNone && HIntNXWallStationQty!=0)
             {
                 if (HStrNXWallStationType == "NXSW-TH3")
                     { intPBUController -= (HIntNXWallStationQty * 15); }
@@ -1886,7 +1888,7 @@ namespace AlleLix.ViewModel
 
         /// <summary>
         /// Disables the main window, starts the loader, builds the drawings on a worker thread,
-        /// then re-enables the window and reports completion. Values reach DrawingCreation as text,
+        /// then re-enables the window and reports completion or the failure. Values reach DrawingCreation as text,
         /// and quantities go as single-entry string lists. Only the chosen sensor type's lists are
         /// filled and the others stay empty; with no sensor, the NXSMP list carries "0". SensorType
         /// is filled only for NXSMP, where it holds the chosen NXSMP model.
@@ -1896,8 +1898,10 @@ namespace AlleLix.ViewModel
             CustomControl.loader.UIHelper.StartLoader(Application.Current.Dispatcher);
             EnableMainWindow = false;
             // The choices are read inside the task, and the window is disabled so they cannot
-            // change while it runs.
-            await Task.Run(() =>
+            // change while it runs. A failure is caught so that the window comes back and the
+            // message tells of it in place of the completion message.
+            string strMessage = "Drawing & PDF Creation Completed";
+            Task drawingTask = Task.Run(() =>
             {
                 //General Input fields Passing value for Room Controller 
 
@@ -1970,11 +1974,19 @@ namespace AlleLix.ViewModel
                 _generateDrawings.Create_Wiring_Diagram();
 
             });
+            try
+            {
+                await drawingTask;
+            }
+            catch (Exception ex)
+            {
+                strMessage = "Drawing & PDF Creation Failed: " + ex.Message;
+            }
             // After the await this runs back on the UI thread, so the window state and the loader
             // can be touched directly.
             EnableMainWindow = true;
             CustomControl.loader.UIHelper.StopLoader(Application.Current.Dispatcher);
-            MessageBox.Show("Drawing & PDF Creation Completed", "Drawing Creation", MessageBoxButton.OK);
+            MessageBox.Show(strMessage, "Drawing Creation", MessageBoxButton.OK);
 
 
         }

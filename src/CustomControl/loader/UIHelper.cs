@@ -19,18 +19,19 @@ namespace AlleLix.CustomControl.loader
 
         public static void StartLoader(System.Windows.Threading.Dispatcher CurrentDispatcher)
         {
-            // Each start replaces the field, so StopLoader removes only the newest loader. A
-            // second start without a stop leaves the earlier one in the grid.
-            LoaderControl = new loader();
-            LoaderControl.VerticalAlignment = VerticalAlignment.Center;
-            LoaderControl.HorizontalAlignment = HorizontalAlignment.Center;
-            // A span of 10 covers up to ten rows and columns. WPF clamps spans that go past the
-            // grid's actual count.
-            Grid.SetRowSpan(LoaderControl, 10);
-            Grid.SetColumnSpan(LoaderControl, 10);
-            // Invoke blocks until the loader has been added on the dispatcher's thread.
+            // Invoke blocks until the loader has been made and added on the dispatcher's thread,
+            // which owns the grid, whatever thread calls this.
             CurrentDispatcher.Invoke(new Action(() =>
             {
+                // Each start replaces the field, so StopLoader removes only the newest loader. A
+                // second start without a stop leaves the earlier one in the grid.
+                LoaderControl = new loader();
+                LoaderControl.VerticalAlignment = VerticalAlignment.Center;
+                LoaderControl.HorizontalAlignment = HorizontalAlignment.Center;
+                // A span of 10 covers up to ten rows and columns. WPF clamps spans that go past
+                // the grid's actual count.
+                Grid.SetRowSpan(LoaderControl, 10);
+                Grid.SetColumnSpan(LoaderControl, 10);
                 MainWindowBaseGrid.Children.Add(LoaderControl);
             }));
         }
