@@ -13,7 +13,7 @@ namespace AlleLix.CommonClasses
         /// count. Each combination's .scr, .pdf and .dwg share one final title, so two combinations
         /// with the same title overwrite each other.
         /// </summary>
-        public void Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCLETS1277_NXHNB2_1C()
+        public void Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCELTS1277_NXHNB2_1C()
         {
             string strBlocksFilePath = Declarations.strBlocksFilePath;
             string strBaseFile = StandardFunctions.GetBaseFileDet();

@@ -12,7 +12,7 @@ namespace AlleLix.CommonClasses
         /// fills in the title block, plots a PDF and saves a DWG. All scripts are run together at
         /// the end.
         /// </summary>
-        public void Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCLETS1277_NXRM_H_1C()
+        public void Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCELTS1277_NXRM_H_1C()
         {
             //Initialization
             string Actual_Path = Declarations.strBlocksFilePath;

@@ -99,11 +99,11 @@ namespace AlleLix.CommonClasses
                 {
                     if (Declarations.strBrdige == "NXHNB2")
                     {
-                        Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCLETS1277_NXHNB2_1C();
+                        Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCELTS1277_NXHNB2_1C();
                     }
                     else if (Declarations.strBrdige == "NXRM-H")
                     {
-                        Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCLETS1277_NXRM_H_1C();
+                        Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCELTS1277_NXRM_H_1C();
                     }
                 }
                 else if (Declarations.strEmergencyRC == "ALCR1277")
