@@ -338,7 +338,7 @@ namespace AlleLix.CommonClasses
 
             else
             {
-                List<string> lstPS = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool boolPS_OM = false, boolPS_LO = false, boolPS_OM_LO = false;
                 string PStext = "";
                 // Only the first OM and LO entries decide the mode, and both must be greater than
@@ -353,7 +353,7 @@ namespace AlleLix.CommonClasses
                             // The combined code is plain concatenation with no separator. OM "2"
                             // and LO "3" give "23", which also names the block "OSOM-OL-23.dwg"
                             // below.
-                            lstPS.Add(Declarations.strOM[i] + Declarations.strLO[j]);
+                            OMLO.Add(Declarations.strOM[i] + Declarations.strLO[j]);
                         }
 
                     }
@@ -362,16 +362,16 @@ namespace AlleLix.CommonClasses
                 }
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
-                    // lstPS refers to the same list object as Declarations.strOM, not a copy.
-                    lstPS = Declarations.strOM;
+                    // OMLO refers to the same list object as Declarations.strOM, not a copy.
+                    OMLO = Declarations.strOM;
                     boolPS_OM = true;
                     PStext = "OSOM";
                 }
                 else
                 {
                     // This branch is taken whenever the OM test fails, even if strLO is empty. An
-                    // empty lstPS produces no scripts at all.
-                    lstPS = Declarations.strLO;
+                    // empty OMLO produces no scripts at all.
+                    OMLO = Declarations.strLO;
                     boolPS_LO = true;
                     PStext = "OSLO";
                 }
@@ -380,7 +380,7 @@ namespace AlleLix.CommonClasses
                 // entries, 3 codes and 2 switch types give 12 scripts.
                 for (int l = 0; l <= Declarations.strDS.Count - 1; l++)
                 {
-                    for (int m = 0; m <= lstPS.Count - 1; m++)
+                    for (int m = 0; m <= OMLO.Count - 1; m++)
                     {
                         for (int j = 0; j <= Declarations.SwitchType.Count - 1; j++)
                         {
@@ -392,24 +392,24 @@ namespace AlleLix.CommonClasses
                                 // splits as intended when every OM entry is a single character.
                                 // For example, "2" with "13" gives "213", which is read back as OM
                                 // 2 and LO 13.
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstPS[m].Substring(0, 1)), Convert.ToInt16(lstPS[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstPS[m].Substring(0,1)), Convert.ToInt16(lstPS[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strAutocadDrawingTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstPS[m].Substring(0,1)), Convert.ToInt16(lstPS[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strPDFDrawingTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstPS[m].Substring(0,1)), Convert.ToInt16(lstPS[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0,1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strAutocadDrawingTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0,1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strPDFDrawingTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0,1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
                             }
                             else if (boolPS_OM)
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstPS[m]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstPS[m]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                                strAutocadDrawingTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstPS[m]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                                strPDFDrawingTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstPS[m]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                strAutocadDrawingTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                strPDFDrawingTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
                             }
                             else
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(lstPS[m]), Convert.ToInt16(Declarations.SwitchType[j]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(lstPS[m]), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strAutocadDrawingTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(lstPS[m]), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strPDFDrawingTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(lstPS[m]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strAutocadDrawingTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strPDFDrawingTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[j]));
                             }
 
                             //Create the file.
@@ -438,7 +438,7 @@ namespace AlleLix.CommonClasses
                                 // The DS and sensor blocks below are inserted at SP1. When either
                                 // is present, the switch line moves to SP2 and uses the "-DS"
                                 // variant with its own Y distance.
-                                if (Declarations.strDS[l] == "0" && lstPS[m] == "0")
+                                if (Declarations.strDS[l] == "0" && OMLO[m] == "0")
                                 {
                                     Pt[0] = Declarations.PtPortSP1[0];
                                     Pt[1] = Declarations.PtPortSP1[1];
@@ -479,16 +479,16 @@ namespace AlleLix.CommonClasses
                             // sensor code is non-zero; when both are "0", nothing is inserted
                             // here. PStext picks the block family, for example "OSLO-2.dwg" or
                             // "OSLO-2-DS.dwg".
-                            if (Declarations.strDS[l] == "0" && lstPS[m] != "0")
+                            if (Declarations.strDS[l] == "0" && OMLO[m] != "0")
                             {
                                 ctrlWriteFile.WriteLine("Insert");
-                                ctrlWriteFile.WriteLine("\"" + Declarations.strBlocksFilePath + PStext + "-" + lstPS[m] + ".dwg" + "\"");
+                                ctrlWriteFile.WriteLine("\"" + Declarations.strBlocksFilePath + PStext + "-" + OMLO[m] + ".dwg" + "\"");
                                 ctrlWriteFile.WriteLine(Declarations.PtPortSP1[0] + "," + Declarations.PtPortSP1[1]);
                                 ctrlWriteFile.WriteLine(1);
                                 ctrlWriteFile.WriteLine(1);
                                 ctrlWriteFile.WriteLine(0);
                             }
-                            else if (Declarations.strDS[l] != "0" && lstPS[m] == "0")
+                            else if (Declarations.strDS[l] != "0" && OMLO[m] == "0")
                             {
                                 ctrlWriteFile.WriteLine("Insert");
                                 ctrlWriteFile.WriteLine("\"" + Declarations.strBlocksFilePath + @"DS.dwg" + "\"");
@@ -497,10 +497,10 @@ namespace AlleLix.CommonClasses
                                 ctrlWriteFile.WriteLine(1);
                                 ctrlWriteFile.WriteLine(0);
                             }
-                            else if (Declarations.strDS[l] != "0" && lstPS[m] != "0")
+                            else if (Declarations.strDS[l] != "0" && OMLO[m] != "0")
                             {
                                 ctrlWriteFile.WriteLine("Insert");
-                                ctrlWriteFile.WriteLine("\"" + Declarations.strBlocksFilePath + PStext + "-" + lstPS[m] + "-DS" + ".dwg" + "\"");
+                                ctrlWriteFile.WriteLine("\"" + Declarations.strBlocksFilePath + PStext + "-" + OMLO[m] + "-DS" + ".dwg" + "\"");
                                 ctrlWriteFile.WriteLine(Declarations.PtPortSP1[0] + "," + Declarations.PtPortSP1[1]);
                                 ctrlWriteFile.WriteLine(1);
                                 ctrlWriteFile.WriteLine(1);
@@ -556,10 +556,10 @@ namespace AlleLix.CommonClasses
                             {
                                 if (boolPS_OM_LO)
                                 {
-                                    // The test reads the OM and LO counts of lstPS[m]. With "3"
+                                    // The test reads the OM and LO counts of OMLO[m]. With "3"
                                     // and "3" the sum is 6, so that layout with switches gets
                                     // 1.05xp and SR-S0.
-                                    if (Convert.ToInt16(lstPS[m].Substring(0, 1)) + Convert.ToInt16(lstPS[m].Substring(1)) > 5 && Declarations.SwitchType[j] != "0")
+                                    if (Convert.ToInt16(OMLO[m].Substring(0, 1)) + Convert.ToInt16(OMLO[m].Substring(1)) > 5 && Declarations.SwitchType[j] != "0")
                                     {
                                         ctrlWriteFile.WriteLine("1.05xp");
                                         ctrlWriteFile.WriteLine("CANNOSCALE");

@@ -306,7 +306,7 @@ namespace AlleLix.CommonClasses
             }
             else
             {
-                List<string> lstMods = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool boolOSOM = false;
                 bool boolOSLO = false;
                 bool boolOSOM_OSLO = false;
@@ -319,7 +319,7 @@ namespace AlleLix.CommonClasses
                     {
                         for (int k = 0; k <= Declarations.strLO.Count - 1; k++)
                         {
-                            lstMods.Add(Declarations.strOM[j] + Declarations.strLO[k]); //First Number will be OSOM and second will be the OSLO
+                            OMLO.Add(Declarations.strOM[j] + Declarations.strLO[k]); //First Number will be OSOM and second will be the OSLO
                         }
                     }
                     boolOSOM_OSLO = true;
@@ -327,24 +327,24 @@ namespace AlleLix.CommonClasses
                 }
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
-                    // lstMods now refers to the same list object as strOM, not a copy.
-                    lstMods = Declarations.strOM;
+                    // OMLO now refers to the same list object as strOM, not a copy.
+                    OMLO = Declarations.strOM;
                     boolOSOM = true;
                     strLinkMod = "OSOM";
                 }
                 else
                 {
                     // This is reached when strOM is empty or starts with zero. If strLO is empty
-                    // too, lstMods is empty and this branch writes no scripts, but the folder is
+                    // too, OMLO is empty and this branch writes no scripts, but the folder is
                     // still run at the end.
-                    lstMods = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     boolOSLO = true;
                     strLinkMod = "OSLO";
                 }
 
                 for (int l = 0; l <= Declarations.strDS.Count - 1; l++)
                 {
-                    for (int m = 0; m <= lstMods.Count - 1; m++)
+                    for (int m = 0; m <= OMLO.Count - 1; m++)
                     {
                         for (int k = 0; k <= Declarations.SwitchType.Count - 1; k++)
                         {
@@ -354,28 +354,28 @@ namespace AlleLix.CommonClasses
                             //Create Save File Location with and without OSM and OLM
                             if (boolOSOM_OSLO == true)
                             {
-                                // Each lstMods entry here is the OSOM count followed by the OSLO
+                                // Each OMLO entry here is the OSOM count followed by the OSLO
                                 // count, so it is split after the first character: "23" gives OSOM
                                 // 2 and OSLO 3. This relies on every strOM entry being one
                                 // character, because "12" joined with "3" would read as 1 and 23.
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstMods[m].Substring(0, 1)), Convert.ToInt16(lstMods[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstMods[m].Substring(0, 1)), Convert.ToInt16(lstMods[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstMods[m].Substring(0, 1)), Convert.ToInt16(lstMods[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstMods[m].Substring(0, 1)), Convert.ToInt16(lstMods[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else if (boolOSOM == true)
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstMods[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstMods[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstMods[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(lstMods[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(lstMods[m]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(lstMods[m]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(lstMods[m]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(lstMods[m]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
 
                             #region "Create Script Files"
@@ -410,7 +410,7 @@ namespace AlleLix.CommonClasses
                                 // goes there. Otherwise the link or DS block below takes SP1, so
                                 // the switches move to SP2 with the DS line block and its own
                                 // drop.
-                                if (Declarations.strDS[l] == "0" && lstMods[m] == "0") //Just Switches - No DS and No Modules
+                                if (Declarations.strDS[l] == "0" && OMLO[m] == "0") //Just Switches - No DS and No Modules
                                 {
                                     ipt[0] = Declarations.PtPortSP1[0];
                                     ipt[1] = Declarations.PtPortSP1[1];
@@ -459,16 +459,16 @@ namespace AlleLix.CommonClasses
                             }
 
                             // Draw Initial Link - If there is No DS but if the Module is available
-                            if (Declarations.strDS[l] == "0" && lstMods[m] != "0")
+                            if (Declarations.strDS[l] == "0" && OMLO[m] != "0")
                             {
                                 sw.WriteLine(@"Insert");
-                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strLinkMod + "-" + lstMods[m] + ".dwg\"");
+                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strLinkMod + "-" + OMLO[m] + ".dwg\"");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
                                 sw.WriteLine(0);
                             }
-                            else if (Declarations.strDS[l] != "0" && lstMods[m] == "0")
+                            else if (Declarations.strDS[l] != "0" && OMLO[m] == "0")
                             {
                                 sw.WriteLine(@"Insert");
                                 sw.WriteLine("\"" + Declarations.strBlocksFilePath + "DS.dwg\""); //Dont Change the Directory Here
@@ -477,10 +477,10 @@ namespace AlleLix.CommonClasses
                                 sw.WriteLine(1);
                                 sw.WriteLine(0);
                             }
-                            else if (Declarations.strDS[l] != "0" && lstMods[m] != "0")
+                            else if (Declarations.strDS[l] != "0" && OMLO[m] != "0")
                             {
                                 sw.WriteLine(@"Insert");
-                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strLinkMod + "-" + lstMods[m] + "-DS" + ".dwg\"");
+                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strLinkMod + "-" + OMLO[m] + "-DS" + ".dwg\"");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
@@ -521,7 +521,7 @@ namespace AlleLix.CommonClasses
                                     sw.WriteLine(@"CANNOSCALE");
                                     sw.WriteLine(@"SR-S0");
                                 }
-                                else if (Declarations.strDS[l] == "0" && lstMods[m] == "0" && Declarations.SwitchType[k] == "0")
+                                else if (Declarations.strDS[l] == "0" && OMLO[m] == "0" && Declarations.SwitchType[k] == "0")
                                 {
                                     // Reached only when the controller count is not 2 and nothing
                                     // but the base block, plus an optional NXBTC, has been

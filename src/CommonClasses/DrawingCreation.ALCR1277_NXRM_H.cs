@@ -383,7 +383,7 @@ namespace AlleLix.CommonClasses
             }
             else
             {
-                List<string> loadControllersSub = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool boolOM_Type = false, boolLO_Type = false, boolOL_Type = false;
                 string strQuantType = "";
 
@@ -400,7 +400,7 @@ namespace AlleLix.CommonClasses
                             // Each OM value is paired with each LO value by string concatenation.
                             // Two OM and three LO entries give six entries, and each gets its own
                             // scripts per DS and switch count.
-                            loadControllersSub.Add(Declarations.strOM[iOM] + Declarations.strLO[iLO]);
+                            OMLO.Add(Declarations.strOM[iOM] + Declarations.strLO[iLO]);
                         }
                     }
                     boolOL_Type = true;
@@ -410,7 +410,7 @@ namespace AlleLix.CommonClasses
                 {
                     // This refers to the same list as Declarations.strOM, not a copy; nothing
                     // below adds to it.
-                    loadControllersSub = Declarations.strOM;
+                    OMLO = Declarations.strOM;
                     boolOM_Type = true;
                     strQuantType = "OSOM";
                 }
@@ -418,7 +418,7 @@ namespace AlleLix.CommonClasses
                 {
                     // This branch is also taken when OM is empty or its first entry is 0. An empty
                     // LO list then writes no scripts here.
-                    loadControllersSub = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     boolLO_Type = true;
                     strQuantType = "OSLO";
                 }
@@ -427,7 +427,7 @@ namespace AlleLix.CommonClasses
                 // example 2 × 6 × 3 = 36. An empty DS list writes none.
                 for (int iDS = 0; iDS <= Declarations.strDS.Count - 1; iDS++)
                 {
-                    for (int ilog = 0; ilog <= loadControllersSub.Count - 1; ilog++)
+                    for (int ilog = 0; ilog <= OMLO.Count - 1; ilog++)
                     {
                         for (int iType = 0; iType <= Declarations.SwitchType.Count - 1; iType++)
                         {
@@ -436,36 +436,36 @@ namespace AlleLix.CommonClasses
                             if (boolOL_Type)
                             {
                                 #region "Get Save Location Specific to with or without switch and with or without DS"
-                                // In OL mode each loadControllersSub entry is an OM value followed
+                                // In OL mode each OMLO entry is an OM value followed
                                 // by an LO value. It is split back here at the first character, so
                                 // "23" gives OM 2 and LO 3. This holds only while every OM entry
                                 // is one character: "12" with LO "3" gives "123", read as OM 1 and
                                 // LO 23.
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(loadControllersSub[ilog].Substring(0, 1)), Convert.ToInt16(loadControllersSub[ilog].Substring(1)), Convert.ToInt16(Declarations.SwitchType[iType]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(loadControllersSub[ilog].Substring(0, 1)), Convert.ToInt16(loadControllersSub[ilog].Substring(1)), Convert.ToInt16(Declarations.SwitchType[iType]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(OMLO[ilog].Substring(0, 1)), Convert.ToInt16(OMLO[ilog].Substring(1)), Convert.ToInt16(Declarations.SwitchType[iType]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(OMLO[ilog].Substring(0, 1)), Convert.ToInt16(OMLO[ilog].Substring(1)), Convert.ToInt16(Declarations.SwitchType[iType]));
                                 #endregion
 
-                                strTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(loadControllersSub[ilog].Substring(0, 1)), Convert.ToInt16(loadControllersSub[ilog].Substring(1)), Convert.ToInt16(Declarations.SwitchType[iType])); //Get Title Block 1st Line
-                                strTitle_2 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(loadControllersSub[ilog].Substring(0, 1)), Convert.ToInt16(loadControllersSub[ilog].Substring(1)), Convert.ToInt16(Declarations.SwitchType[iType]));//Get Title Block 2nd line
+                                strTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(OMLO[ilog].Substring(0, 1)), Convert.ToInt16(OMLO[ilog].Substring(1)), Convert.ToInt16(Declarations.SwitchType[iType])); //Get Title Block 1st Line
+                                strTitle_2 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(OMLO[ilog].Substring(0, 1)), Convert.ToInt16(OMLO[ilog].Substring(1)), Convert.ToInt16(Declarations.SwitchType[iType]));//Get Title Block 2nd line
                             }
                             else if (boolOM_Type)
                             {
                                 #region "Get Save Location Specific to with or without switch and with or without DS"
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(loadControllersSub[ilog]), 0, Convert.ToInt16(Declarations.SwitchType[iType]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(loadControllersSub[ilog]), 0, Convert.ToInt16(Declarations.SwitchType[iType]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(OMLO[ilog]), 0, Convert.ToInt16(Declarations.SwitchType[iType]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(OMLO[ilog]), 0, Convert.ToInt16(Declarations.SwitchType[iType]));
                                 #endregion
-                                strTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(loadControllersSub[ilog]), 0, Convert.ToInt16(Declarations.SwitchType[iType])); //Get Title Block 1st Line
-                                strTitle_2 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(loadControllersSub[ilog]), 0, Convert.ToInt16(Declarations.SwitchType[iType]));//Get Title Block 2nd line
+                                strTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(OMLO[ilog]), 0, Convert.ToInt16(Declarations.SwitchType[iType])); //Get Title Block 1st Line
+                                strTitle_2 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), Convert.ToInt16(OMLO[ilog]), 0, Convert.ToInt16(Declarations.SwitchType[iType]));//Get Title Block 2nd line
                             }
                             else
                             {
                                 #region "Get Save Location Specific to with or without switch and with or without DS"
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(loadControllersSub[ilog]), Convert.ToInt16(Declarations.SwitchType[iType]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(loadControllersSub[ilog]), Convert.ToInt16(Declarations.SwitchType[iType]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(OMLO[ilog]), Convert.ToInt16(Declarations.SwitchType[iType]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(OMLO[ilog]), Convert.ToInt16(Declarations.SwitchType[iType]));
                                 #endregion
 
-                                strTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(loadControllersSub[ilog]), Convert.ToInt16(Declarations.SwitchType[iType])); //Get Title Block 1st Line
-                                strTitle_2 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(loadControllersSub[ilog]), Convert.ToInt16(Declarations.SwitchType[iType]));//Get Title Block 2nd line
+                                strTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(OMLO[ilog]), Convert.ToInt16(Declarations.SwitchType[iType])); //Get Title Block 1st Line
+                                strTitle_2 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(OMLO[ilog]), Convert.ToInt16(Declarations.SwitchType[iType]));//Get Title Block 2nd line
                             }
 
                             string strFileName = strTitle_2;
@@ -498,7 +498,7 @@ namespace AlleLix.CommonClasses
                                     // With no DS and no load controller, the plain switch line at
                                     // PtPortSP1 with dblSwitchYDist is used. Any other case uses
                                     // the "-DS" switch line at PtPortSP2 with dblSwitchYDist_Ds.
-                                    if (Declarations.strDS[iDS] == "0" && loadControllersSub[ilog] == "0")
+                                    if (Declarations.strDS[iDS] == "0" && OMLO[ilog] == "0")
                                     {
                                         PtPortSp[0] = Declarations.PtPortSP1[0];
                                         PtPortSp[1] = Declarations.PtPortSP1[1];
@@ -546,16 +546,16 @@ namespace AlleLix.CommonClasses
                                 // example "OSOM-2.dwg", or "OSOM-OL-23.dwg" for OL. "-DS" is
                                 // appended when DS is not "0". When both DS and the load entry are
                                 // "0", no controller block is inserted.
-                                if (Declarations.strDS[iDS] == "0" && loadControllersSub[ilog] != "0") //Both OS and OSM or OSM-LO or OS-LO(If OM not there)
+                                if (Declarations.strDS[iDS] == "0" && OMLO[ilog] != "0") //Both OS and OSM or OSM-LO or OS-LO(If OM not there)
                                 {
                                     writer.WriteLine("Insert");
-                                    writer.WriteLine("\"" + Declarations.strBlocksFilePath + strQuantType + "-" + loadControllersSub[ilog] + ".dwg\"");
+                                    writer.WriteLine("\"" + Declarations.strBlocksFilePath + strQuantType + "-" + OMLO[ilog] + ".dwg\"");
                                     writer.WriteLine(Convert.ToString(Declarations.PtPortSP1[0]) + "," + Convert.ToString(Declarations.PtPortSP1[1]));
                                     writer.WriteLine(1);
                                     writer.WriteLine(1);
                                     writer.WriteLine(0);
                                 }
-                                else if (Declarations.strDS[iDS] != "0" && loadControllersSub[ilog] == "0") //DS
+                                else if (Declarations.strDS[iDS] != "0" && OMLO[ilog] == "0") //DS
                                 {
                                     writer.WriteLine("Insert");
 
@@ -566,11 +566,11 @@ namespace AlleLix.CommonClasses
                                     writer.WriteLine(1);
                                     writer.WriteLine(0);
                                 }
-                                else if (Declarations.strDS[iDS] != "0" && loadControllersSub[ilog] != "0") // Both OS and OSM with DS or OSM-LO with DS or OS-LO(If OM not there) with DS
+                                else if (Declarations.strDS[iDS] != "0" && OMLO[ilog] != "0") // Both OS and OSM with DS or OSM-LO with DS or OS-LO(If OM not there) with DS
                                     {
                                     writer.WriteLine("Insert");
 
-                                    writer.WriteLine("\"" + Declarations.strBlocksFilePath + strQuantType + "-" + loadControllersSub[ilog] + "-DS.dwg\"");
+                                    writer.WriteLine("\"" + Declarations.strBlocksFilePath + strQuantType + "-" + OMLO[ilog] + "-DS.dwg\"");
                                     writer.WriteLine(Convert.ToString(Declarations.PtPortSP1[0]) + "," + Convert.ToString(Declarations.PtPortSP1[1]));
                                     writer.WriteLine(1);
                                     writer.WriteLine(1);

@@ -301,7 +301,7 @@ namespace AlleLix.CommonClasses
                 // above zero, every OM×LO pair is joined as text. For example, OM "2" with LO "13"
                 // gives "213", which is later split by Substring(0,1) and Substring(1) into 2 and
                 // 13. That split only works if each OM value is a single character.
-                List<string> strOSLNXFR = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool boolOSOM, boolOSLO, combineOSOMOSLO;
                 boolOSOM = boolOSLO = combineOSOMOSLO = false;
                 string strOS = "";
@@ -314,7 +314,7 @@ namespace AlleLix.CommonClasses
                     {
                         for (int i = 0; i <= Declarations.strLO.Count - 1; i++)
                         {
-                            strOSLNXFR.Add(Declarations.strOM[j] + Declarations.strLO[i]);
+                            OMLO.Add(Declarations.strOM[j] + Declarations.strLO[i]);
                         }
                     }
                     combineOSOMOSLO = true;
@@ -323,9 +323,9 @@ namespace AlleLix.CommonClasses
                 }
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
-                    // The list is shared, not copied. Nothing in this method adds to strOSLNXFR
+                    // The list is shared, not copied. Nothing in this method adds to OMLO
                     // after this point.
-                    strOSLNXFR = Declarations.strOM;
+                    OMLO = Declarations.strOM;
                     boolOSOM = true;
                     strOS = "OSOM";
                 }
@@ -333,7 +333,7 @@ namespace AlleLix.CommonClasses
                 {
                     // This branch is also taken when strLO is empty or starts with "0". With an
                     // empty list the m loop runs zero times and no script is written here.
-                    strOSLNXFR = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     boolOSLO = true;
                     strOS = "OSLO";
                 }
@@ -341,7 +341,7 @@ namespace AlleLix.CommonClasses
                 // writes one script.
                 for (int d = 0; d <= Declarations.strDS.Count - 1; d++)
                 {
-                    for (int m = 0; m <= strOSLNXFR.Count - 1; m++)
+                    for (int m = 0; m <= OMLO.Count - 1; m++)
                     {
                         for (int k = 0; k <= Declarations.SwitchType.Count - 1; k++)
                         {
@@ -354,64 +354,64 @@ namespace AlleLix.CommonClasses
                                 Declarations.strSave_path_cad
                                     = StandardFunctions.GetSaveFolderLocation(false, true,
                                     0, Convert.ToInt16(Declarations.strDS[d]),
-                                    Convert.ToInt16(strOSLNXFR[m].Substring(0, 1)),
-                                    Convert.ToInt16(strOSLNXFR[m].Substring(1)),
+                                    Convert.ToInt16(OMLO[m].Substring(0, 1)),
+                                    Convert.ToInt16(OMLO[m].Substring(1)),
                                     Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf
                                     = StandardFunctions.GetSaveFolderLocation(false, false,
                                     0, Convert.ToInt16(Declarations.strDS[d]),
-                                    Convert.ToInt16(strOSLNXFR[m].Substring(0, 1)),
-                                    Convert.ToInt16(strOSLNXFR[m].Substring(1)),
+                                    Convert.ToInt16(OMLO[m].Substring(0, 1)),
+                                    Convert.ToInt16(OMLO[m].Substring(1)),
                                     Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgContent
                                 = StandardFunctions.GetDrgTitle(false, false, 0,
                                 Convert.ToInt16(Declarations.strDS[d]),
-                                Convert.ToInt16(strOSLNXFR[m].Substring(0, 1)),
-                                Convert.ToInt16(strOSLNXFR[m].Substring(1)),
+                                Convert.ToInt16(OMLO[m].Substring(0, 1)),
+                                Convert.ToInt16(OMLO[m].Substring(1)),
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgName
                                 = StandardFunctions.GetDrgTitle(true, false, 0,
                                 Convert.ToInt16(Declarations.strDS[d]),
-                                Convert.ToInt16(strOSLNXFR[m].Substring(0, 1)),
-                                Convert.ToInt16(strOSLNXFR[m].Substring(1)),
+                                Convert.ToInt16(OMLO[m].Substring(0, 1)),
+                                Convert.ToInt16(OMLO[m].Substring(1)),
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else if (boolOSOM)
                             {
                                 Declarations.strSave_path_cad
                                 = StandardFunctions.GetSaveFolderLocation(false, true, 0,
-                                Convert.ToInt16(Declarations.strDS[d]), Convert.ToInt16(strOSLNXFR[m]), 0,
+                                Convert.ToInt16(Declarations.strDS[d]), Convert.ToInt16(OMLO[m]), 0,
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf
                                 = StandardFunctions.GetSaveFolderLocation(false, false, 0,
-                                Convert.ToInt16(Declarations.strDS[d]), Convert.ToInt16(strOSLNXFR[m]), 0,
+                                Convert.ToInt16(Declarations.strDS[d]), Convert.ToInt16(OMLO[m]), 0,
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgContent
                                 = StandardFunctions.GetDrgTitle(false, false, 0,
                                 Convert.ToInt16(Declarations.strDS[d]),
-                                Convert.ToInt16(strOSLNXFR[m]), 0,
+                                Convert.ToInt16(OMLO[m]), 0,
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgName
                                 = StandardFunctions.GetDrgTitle(true, false, 0,
                                 Convert.ToInt16(Declarations.strDS[d]),
-                                Convert.ToInt16(strOSLNXFR[m]), 0,
+                                Convert.ToInt16(OMLO[m]), 0,
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else
                             {
                                 Declarations.strSave_path_cad
                                 = StandardFunctions.GetSaveFolderLocation(false, true, 0,
-                                Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(strOSLNXFR[m]),
+                                Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(OMLO[m]),
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf
                                 = StandardFunctions.GetSaveFolderLocation(false, false, 0,
-                                Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(strOSLNXFR[m]),
+                                Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(OMLO[m]),
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgContent = StandardFunctions.GetDrgTitle(false, false, 0,
-                                Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(strOSLNXFR[m]),
+                                Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(OMLO[m]),
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgName = StandardFunctions.GetDrgTitle(true, false, 0,
-                                Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(strOSLNXFR[m]),
+                                Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(OMLO[m]),
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             string strFileName = strDrgName;
@@ -436,7 +436,7 @@ namespace AlleLix.CommonClasses
                                 // a sensor. Otherwise it moves to SP2 with the "-DS" block and its
                                 // own Y distance. The checks compare the text with "0" literally,
                                 // not the number.
-                                if (Declarations.strDS[d] == "0" && strOSLNXFR[m] == "0")
+                                if (Declarations.strDS[d] == "0" && OMLO[m] == "0")
                                 {
                                     ptDir[0] = Declarations.PtPortSP1[0];
                                     ptDir[1] = Declarations.PtPortSP1[1];
@@ -471,20 +471,20 @@ namespace AlleLix.CommonClasses
                             // Exactly one sensor/DS block is chosen from the three cases. When
                             // both values are "0", nothing is inserted here. All variants attach
                             // at SP1.
-                            if (Declarations.strDS[d] == "0" && strOSLNXFR[m] != "0")
+                            if (Declarations.strDS[d] == "0" && OMLO[m] != "0")
                             {
                                 //insert OSLNXFR-x 
                                 scr_file.WriteLine("Insert");
                                 // The block name is built from the mode prefix and the list value.
                                 // For example, OSOM with "2" gives "OSOM-2.dwg", and a combined
                                 // pair "12" gives "OSOM-OL-12.dwg".
-                                scr_file.WriteLine("\"" + Declarations.strBlocksFilePath + strOS + "-" + strOSLNXFR[m] + ".dwg\"");
+                                scr_file.WriteLine("\"" + Declarations.strBlocksFilePath + strOS + "-" + OMLO[m] + ".dwg\"");
                                 scr_file.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 scr_file.WriteLine(1);
                                 scr_file.WriteLine(1);
                                 scr_file.WriteLine(0);
                             }
-                            else if (Declarations.strDS[d] != "0" && strOSLNXFR[m] == "0")
+                            else if (Declarations.strDS[d] != "0" && OMLO[m] == "0")
                             {
                                 //insert DS
                                 scr_file.WriteLine("Insert");
@@ -494,11 +494,11 @@ namespace AlleLix.CommonClasses
                                 scr_file.WriteLine(1);
                                 scr_file.WriteLine(0);
                             }
-                            else if (Declarations.strDS[d] != "0" && strOSLNXFR[m] != "0")
+                            else if (Declarations.strDS[d] != "0" && OMLO[m] != "0")
                             {
                                 //insert OSLNXFR-x-DS
                                 scr_file.WriteLine("Insert");
-                                scr_file.WriteLine("\"" + Declarations.strBlocksFilePath + strOS + "-" + strOSLNXFR[m] + "-DS.dwg\"");
+                                scr_file.WriteLine("\"" + Declarations.strBlocksFilePath + strOS + "-" + OMLO[m] + "-DS.dwg\"");
                                 scr_file.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 scr_file.WriteLine(1);
                                 scr_file.WriteLine(1);
@@ -541,7 +541,7 @@ namespace AlleLix.CommonClasses
                                     scr_file.WriteLine("CANNOSCALE");
                                     scr_file.WriteLine("SR-S0");
                                 }
-                                else if (Declarations.strDS[d] != "0" && strOSLNXFR[m] == "3")
+                                else if (Declarations.strDS[d] != "0" && OMLO[m] == "3")
                                 {
                                     scr_file.WriteLine("1.15xp");
                                     scr_file.WriteLine("CANNOSCALE");

@@ -313,7 +313,7 @@ namespace AlleLix.CommonClasses
             {
                 // In the sensor branch, one script is written per DS entry, other-device entry and
                 // switch count.
-                List<string> otherdevices = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool isOnlyOms = false, isOnlyLos = false, isBothOmsAndLos = false;
                 string strOtherDevicesPath = "";
                 // Both device kinds are used only when both lists have entries and both first
@@ -325,7 +325,7 @@ namespace AlleLix.CommonClasses
                     {
                         for (int j = 0; j <= Declarations.strLO.Count - 1; j++)
                         {
-                            otherdevices.Add(Declarations.strOM[i] + Declarations.strLO[j]);
+                            OMLO.Add(Declarations.strOM[i] + Declarations.strLO[j]);
                         }
                     }
                     isBothOmsAndLos = true;
@@ -333,7 +333,7 @@ namespace AlleLix.CommonClasses
                 }
                 else if (Declarations.strOM.Count > 0 && System.Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
-                    otherdevices = Declarations.strOM;
+                    OMLO = Declarations.strOM;
                     isOnlyOms = true;
                     strOtherDevicesPath = "OSOM";
                 }
@@ -341,14 +341,14 @@ namespace AlleLix.CommonClasses
                 {
                     // This branch is also reached when strOM is empty or its first entry is "0".
                     // An empty strLO then leaves no combinations, so no scripts are written here.
-                    otherdevices = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     isOnlyLos = true;
                     strOtherDevicesPath = "OSLO";
                 }
 
                 for (int j = 0; j <= Declarations.strDS.Count - 1; j++)
                 {
-                    for (int i = 0; i <= otherdevices.Count - 1; i++)
+                    for (int i = 0; i <= OMLO.Count - 1; i++)
                     {
                         for (int k = 0; k <= (Declarations.SwitchType.Count - 1); k++)
                         {
@@ -358,33 +358,33 @@ namespace AlleLix.CommonClasses
                                 // The combined entry is split into its first character for the OM
                                 // count and the rest for the LO count, so "12" is read as OM 1 and
                                 // LO 2. This relies on every OM entry being a single character.
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(otherdevices[i].Substring(0, 1)), System.Convert.ToInt16(otherdevices[i].Substring(1)), System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(OMLO[i].Substring(0, 1)), System.Convert.ToInt16(OMLO[i].Substring(1)), System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(otherdevices[i].Substring(0, 1)), System.Convert.ToInt16(otherdevices[i].Substring(1)), System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(OMLO[i].Substring(0, 1)), System.Convert.ToInt16(OMLO[i].Substring(1)), System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                strdrgtitle = StandardFunctions.GetDrgTitle(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(otherdevices[i].Substring(0, 1)), System.Convert.ToInt16(otherdevices[i].Substring(1)), System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                strdrgtitle = StandardFunctions.GetDrgTitle(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(OMLO[i].Substring(0, 1)), System.Convert.ToInt16(OMLO[i].Substring(1)), System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                strscriptfilename = StandardFunctions.GetDrgTitle(true, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(otherdevices[i].Substring(0, 1)), System.Convert.ToInt16(otherdevices[i].Substring(1)), System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                strscriptfilename = StandardFunctions.GetDrgTitle(true, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(OMLO[i].Substring(0, 1)), System.Convert.ToInt16(OMLO[i].Substring(1)), System.Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else if (isOnlyOms)
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(otherdevices[i]), 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(OMLO[i]), 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(otherdevices[i]), 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(OMLO[i]), 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                strdrgtitle = StandardFunctions.GetDrgTitle(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(otherdevices[i]), 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                strdrgtitle = StandardFunctions.GetDrgTitle(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(OMLO[i]), 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                strscriptfilename = StandardFunctions.GetDrgTitle(true, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(otherdevices[i]), 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                strscriptfilename = StandardFunctions.GetDrgTitle(true, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), System.Convert.ToInt16(OMLO[i]), 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(otherdevices[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(OMLO[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(otherdevices[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(OMLO[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                strdrgtitle = StandardFunctions.GetDrgTitle(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(otherdevices[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                strdrgtitle = StandardFunctions.GetDrgTitle(false, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(OMLO[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                strscriptfilename = StandardFunctions.GetDrgTitle(true, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(otherdevices[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
+                                strscriptfilename = StandardFunctions.GetDrgTitle(true, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(OMLO[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             string strFilename = strscriptfilename;
                             StreamWriter objStreamWriter = new StreamWriter(strScriptsPath + "\\" + strFilename + ".scr");
@@ -407,7 +407,7 @@ namespace AlleLix.CommonClasses
                                 // device is drawn. Otherwise the sensor block below takes SP1, and
                                 // the switches move to SP2 with the -DS link and the _Ds Y
                                 // distance.
-                                if (Declarations.strDS[j] == "0" && otherdevices[i] == "0")
+                                if (Declarations.strDS[j] == "0" && OMLO[i] == "0")
                                 {
                                     PtPort[0] = Declarations.PtPortSP1[0];
                                     PtPort[1] = Declarations.PtPortSP1[1];
@@ -453,16 +453,16 @@ namespace AlleLix.CommonClasses
                             // zero; the DS count itself is not part of the name. Example: entry
                             // "12" with DS "1" in an OM-OL run inserts "OSOM-OL-12-DS.dwg". When
                             // DS and the device are both "0", nothing is inserted here.
-                            if (Declarations.strDS[j] == "0" && otherdevices[i] != "0")
+                            if (Declarations.strDS[j] == "0" && OMLO[i] != "0")
                             {
                                 objStreamWriter.WriteLine("Insert");
-                                objStreamWriter.WriteLine("\"" + Declarations.strBlocksFilePath + strOtherDevicesPath + "-" + otherdevices[i] + ".dwg\"");
+                                objStreamWriter.WriteLine("\"" + Declarations.strBlocksFilePath + strOtherDevicesPath + "-" + OMLO[i] + ".dwg\"");
                                 objStreamWriter.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 objStreamWriter.WriteLine("1");
                                 objStreamWriter.WriteLine("1");
                                 objStreamWriter.WriteLine("0");
                             }
-                            else if (Declarations.strDS[j] != "0" && otherdevices[i] == "0")
+                            else if (Declarations.strDS[j] != "0" && OMLO[i] == "0")
                             {
                                 objStreamWriter.WriteLine("Insert");
                                 objStreamWriter.WriteLine("\"" + Declarations.strBlocksFilePath + "DS.dwg\"");
@@ -471,10 +471,10 @@ namespace AlleLix.CommonClasses
                                 objStreamWriter.WriteLine("1");
                                 objStreamWriter.WriteLine("0");
                             }
-                            else if (Declarations.strDS[j] != "0" && otherdevices[i] != "0")
+                            else if (Declarations.strDS[j] != "0" && OMLO[i] != "0")
                             {
                                 objStreamWriter.WriteLine("Insert");
-                                objStreamWriter.WriteLine("\"" + Declarations.strBlocksFilePath + strOtherDevicesPath + "-" + otherdevices[i] + "-DS.dwg\"");
+                                objStreamWriter.WriteLine("\"" + Declarations.strBlocksFilePath + strOtherDevicesPath + "-" + OMLO[i] + "-DS.dwg\"");
                                 objStreamWriter.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 objStreamWriter.WriteLine("1");
                                 objStreamWriter.WriteLine("1");
@@ -502,7 +502,7 @@ namespace AlleLix.CommonClasses
                             // 1xp with 1:1, and OM-only runs get 1.05xp with SR-S0.
                             if (Declarations.intNoOfController == 2)
                             {
-                                if (Declarations.strDS[j] == "0" && otherdevices[i] == "0" && Declarations.SwitchType[k] == "0")
+                                if (Declarations.strDS[j] == "0" && OMLO[i] == "0" && Declarations.SwitchType[k] == "0")
                                 {
                                     objStreamWriter.WriteLine("1.2xp");
                                     objStreamWriter.WriteLine("CANNOSCALE");
@@ -535,7 +535,7 @@ namespace AlleLix.CommonClasses
                                 // The sum uses the current combination. Example: OM {"1","4"}
                                 // with LO {"2"} gives "12" 1.15xp with SR-S2 and "42" 1.05xp with
                                 // SR-S0.
-                                if (isBothOmsAndLos && (System.Convert.ToInt16(otherdevices[i].Substring(0, 1)) + System.Convert.ToInt16(otherdevices[i].Substring(1))) < 5)
+                                if (isBothOmsAndLos && (System.Convert.ToInt16(OMLO[i].Substring(0, 1)) + System.Convert.ToInt16(OMLO[i].Substring(1))) < 5)
                                 {
                                     objStreamWriter.WriteLine("1.15xp");
                                     objStreamWriter.WriteLine("CANNOSCALE");

@@ -299,7 +299,7 @@ namespace AlleLix.CommonClasses
       }
       else
       {
-        List<string> strMini = new List<string>();
+        List<string> OMLO = new List<string>();
 
 
         bool boolOSOM = false;
@@ -316,7 +316,7 @@ namespace AlleLix.CommonClasses
             for (j = 0; j <= Declarations.strLO.Count - 1; j++)
             {
               //Mini Console
-              strMini.Add(Declarations.strOM[i] + Declarations.strLO[j]);
+              OMLO.Add(Declarations.strOM[i] + Declarations.strLO[j]);
             }
           }
 
@@ -325,9 +325,9 @@ namespace AlleLix.CommonClasses
         }
         else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
         {
-          // strMini now refers to the same list as Declarations.strOM, not a copy. Adding to it
+          // OMLO now refers to the same list as Declarations.strOM, not a copy. Adding to it
           // would change the shared list.
-          strMini = Declarations.strOM;
+          OMLO = Declarations.strOM;
           boolOSOM = true;
           strTextOS = "OSOM";
         }
@@ -335,7 +335,7 @@ namespace AlleLix.CommonClasses
         {
           // Reached whenever OM has no positive first count, even if strLO is empty. An empty list
           // gives no drawings in this branch.
-          strMini = Declarations.strLO;
+          OMLO = Declarations.strLO;
           boolOSLO = true;
           strTextOS = "OSLO";
         }
@@ -343,7 +343,7 @@ namespace AlleLix.CommonClasses
         // One script per DS × mini × switch type, e.g. 2 × 3 × 2 gives 12 scripts.
         for (i = 0; i <= Declarations.strDS.Count - 1; i++)
         {
-          for (int t = 0; t <= strMini.Count - 1; t++)
+          for (int t = 0; t <= OMLO.Count - 1; t++)
           {
 
             for (j = 0; j <= Declarations.SwitchType.Count - 1; j++)
@@ -355,28 +355,28 @@ namespace AlleLix.CommonClasses
                 // The joined value is split back with its first character as OM and the rest as
                 // LO, so "23" gives 2 and 3. This reads back correctly only while each OM entry is
                 // a single character.
-                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strMini[t].Substring(0, 1)), Convert.ToInt16(strMini[t].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strMini[t].Substring(0, 1)), Convert.ToInt16(strMini[t].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strMini[t].Substring(0, 1)), Convert.ToInt16(strMini[t].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[t].Substring(0, 1)), Convert.ToInt16(OMLO[t].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[t].Substring(0, 1)), Convert.ToInt16(OMLO[t].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[t].Substring(0, 1)), Convert.ToInt16(OMLO[t].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
                 //Lay_Title
-                strDrgTitle1 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strMini[t].Substring(0, 1)), Convert.ToInt16(strMini[t].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                strDrgTitle1 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[t].Substring(0, 1)), Convert.ToInt16(OMLO[t].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
               }
               else if (boolOSOM)
               {
-                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strMini[t]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strMini[t]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strMini[t]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[t]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[t]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[t]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
                 //Lay_Title
-                strDrgTitle1 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strMini[t]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                strDrgTitle1 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[t]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
 
               }
               else
               {
-                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(strMini[t]), Convert.ToInt16(Declarations.SwitchType[j]));
-                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(strMini[t]), Convert.ToInt16(Declarations.SwitchType[j]));
-                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(strMini[t]), Convert.ToInt16(Declarations.SwitchType[j]));
+                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[t]), Convert.ToInt16(Declarations.SwitchType[j]));
+                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[t]), Convert.ToInt16(Declarations.SwitchType[j]));
+                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[t]), Convert.ToInt16(Declarations.SwitchType[j]));
                 //Lay_Title
-                strDrgTitle1 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(strMini[t]), Convert.ToInt16(Declarations.SwitchType[j]));
+                strDrgTitle1 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[t]), Convert.ToInt16(Declarations.SwitchType[j]));
               }
 
 
@@ -404,7 +404,7 @@ namespace AlleLix.CommonClasses
                 // With neither DS nor a mini console, the switch line takes SP1. Otherwise the DS
                 // or console block below occupies SP1, so the switch line moves to SP2 with the DS
                 // offset.
-                if (Declarations.strDS[i] == "0" & strMini[t] == "0")
+                if (Declarations.strDS[i] == "0" & OMLO[t] == "0")
                 {
                   SPPoint[0] = Declarations.PtPortSP1[0];
                   SPPoint[1] = Declarations.PtPortSP1[1];
@@ -450,16 +450,16 @@ namespace AlleLix.CommonClasses
 
               // The block is chosen by name. strTextOS "OSOM" with mini "2" gives "OSOM-2.dwg", or
               // "OSOM-2-DS.dwg" when DS is present. When both are "0", nothing is inserted here.
-              if (Declarations.strDS[i] == "0" & strMini[t] != "0")
+              if (Declarations.strDS[i] == "0" & OMLO[t] != "0")
               {
                 sw.WriteLine("Insert");
-                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strTextOS + "-" + strMini[t] + ".dwg\"");
+                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strTextOS + "-" + OMLO[t] + ".dwg\"");
                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                 sw.WriteLine(1);
                 sw.WriteLine(1);
                 sw.WriteLine(0);
               }
-              else if (Declarations.strDS[i] != "0" & strMini[t] == "0")
+              else if (Declarations.strDS[i] != "0" & OMLO[t] == "0")
               {
                 sw.WriteLine("Insert");
                 sw.WriteLine("\"" + Declarations.strBlocksFilePath + "DS.dwg\"");
@@ -468,10 +468,10 @@ namespace AlleLix.CommonClasses
                 sw.WriteLine(1);
                 sw.WriteLine(0);
               }
-              else if (Declarations.strDS[i] != "0" & strMini[t] != "0")
+              else if (Declarations.strDS[i] != "0" & OMLO[t] != "0")
               {
                 sw.WriteLine("Insert");
-                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strTextOS + "-" + strMini[t] + "-DS.dwg\"");
+                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strTextOS + "-" + OMLO[t] + "-DS.dwg\"");
                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                 sw.WriteLine(1);
                 sw.WriteLine(1);
@@ -516,7 +516,7 @@ namespace AlleLix.CommonClasses
                 }
                 else
                 {
-                  if (Declarations.strDS[i] == "0" & strMini[t] == "0" & Declarations.SwitchType[j] == "0")
+                  if (Declarations.strDS[i] == "0" & OMLO[t] == "0" & Declarations.SwitchType[j] == "0")
                   {
                     sw.WriteLine("ZOOM");
                     sw.WriteLine("S");
@@ -524,7 +524,7 @@ namespace AlleLix.CommonClasses
                     sw.WriteLine("CANNOSCALE");
                     sw.WriteLine("SR-S3");
                   }
-                  else if (strMini[t] == "3")
+                  else if (OMLO[t] == "3")
                   {
                     sw.WriteLine("ZOOM");
                     sw.WriteLine("S");

@@ -269,7 +269,7 @@ namespace AlleLix.CommonClasses
             }
             else
             {
-                List<string> lstRoom = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool boolonlyOM = false;
                 bool boolonlyLO = false;
                 bool boolomlo = false;
@@ -286,7 +286,7 @@ namespace AlleLix.CommonClasses
                     {
                         for (int LONo = 0; LONo <= Declarations.strLO.Count - 1; LONo++)
                         {
-                            lstRoom.Add(Declarations.strOM[OMNo] + Declarations.strLO[LONo]);
+                            OMLO.Add(Declarations.strOM[OMNo] + Declarations.strLO[LONo]);
                         }
                     }
                     boolomlo = true;
@@ -294,45 +294,45 @@ namespace AlleLix.CommonClasses
                 }
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
-                    // lstRoom refers to the same list as Declarations.strOM (and to strLO below),
+                    // OMLO refers to the same list as Declarations.strOM (and to strLO below),
                     // not a copy. It is only read in this method.
-                    lstRoom = Declarations.strOM;
+                    OMLO = Declarations.strOM;
                     boolonlyOM = true;
                     strFilename = "OSOM";
                 }
                 else
                 {
-                    lstRoom = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     boolonlyLO = true;
                     strFilename = "OSLO";
                 }
                 for (int DSNo = 0; DSNo <= Declarations.strDS.Count - 1; DSNo++)
                 {
-                    for (int RooNo = 0; RooNo <= lstRoom.Count - 1; RooNo++)
+                    for (int RooNo = 0; RooNo <= OMLO.Count - 1; RooNo++)
                     {
                         for (int SWNo = 0; SWNo <= Declarations.SwitchType.Count - 1; SWNo++)
                         {
                             string stroldTitle = "", strNewTitle = "";
                             if (boolomlo)
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(lstRoom[RooNo].Substring(0, 1)), Convert.ToInt16(lstRoom[RooNo].Substring(1)), Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(lstRoom[RooNo].Substring(0, 1)), Convert.ToInt16(lstRoom[RooNo].Substring(1)), Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                stroldTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(lstRoom[RooNo].Substring(0, 1)), Convert.ToInt16(lstRoom[RooNo].Substring(1)), Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                strNewTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(lstRoom[RooNo].Substring(0, 1)), Convert.ToInt16(lstRoom[RooNo].Substring(1)), Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(OMLO[RooNo].Substring(0, 1)), Convert.ToInt16(OMLO[RooNo].Substring(1)), Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(OMLO[RooNo].Substring(0, 1)), Convert.ToInt16(OMLO[RooNo].Substring(1)), Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                stroldTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(OMLO[RooNo].Substring(0, 1)), Convert.ToInt16(OMLO[RooNo].Substring(1)), Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                strNewTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(OMLO[RooNo].Substring(0, 1)), Convert.ToInt16(OMLO[RooNo].Substring(1)), Convert.ToInt16(Declarations.SwitchType[SWNo]));
                             }
                             else if (boolonlyOM)
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(lstRoom[RooNo]), 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(lstRoom[RooNo]), 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                stroldTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(lstRoom[RooNo]), 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                strNewTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(lstRoom[RooNo]), 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(OMLO[RooNo]), 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(OMLO[RooNo]), 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                stroldTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(OMLO[RooNo]), 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                strNewTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), Convert.ToInt16(OMLO[RooNo]), 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
                             }
                             else
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(lstRoom[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(lstRoom[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                stroldTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(lstRoom[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                                strNewTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(lstRoom[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(OMLO[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(OMLO[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                stroldTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(OMLO[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
+                                strNewTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(OMLO[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
                             }
                             string strFileName = strNewTitle;
 
@@ -360,7 +360,7 @@ namespace AlleLix.CommonClasses
                                 // PtPortSP1. The switch line then moves to PtPortSP2 with the
                                 // "-DS" block and its own vertical drop. It stays at PtPortSP1
                                 // only when both the DS and room values are "0".
-                                if (Declarations.strDS[DSNo] == "0" && lstRoom[RooNo] == "0")
+                                if (Declarations.strDS[DSNo] == "0" && OMLO[RooNo] == "0")
                                 {
                                     dblPoints[0] = Declarations.PtPortSP1[0];
                                     dblPoints[1] = Declarations.PtPortSP1[1];
@@ -404,18 +404,18 @@ namespace AlleLix.CommonClasses
 
                             // When both the DS and room values are "0", no extra block is inserted
                             // and only the base drawing and switches appear.
-                            if (Declarations.strDS[DSNo] == "0" && lstRoom[RooNo] != "0")
+                            if (Declarations.strDS[DSNo] == "0" && OMLO[RooNo] != "0")
                             {
                                 outputFile.WriteLine("Insert");
 
-                                outputFile.WriteLine("\"" + Declarations.strBlocksFilePath + strFilename + "-" + lstRoom[RooNo] + ".dwg" + "\"");
+                                outputFile.WriteLine("\"" + Declarations.strBlocksFilePath + strFilename + "-" + OMLO[RooNo] + ".dwg" + "\"");
 
                                 outputFile.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 outputFile.WriteLine(1);
                                 outputFile.WriteLine(1);
                                 outputFile.WriteLine(0);
                             }
-                            else if (Declarations.strDS[DSNo] != "0" && lstRoom[RooNo] == "0")
+                            else if (Declarations.strDS[DSNo] != "0" && OMLO[RooNo] == "0")
                             {
                                 outputFile.WriteLine("Insert");
 
@@ -426,10 +426,10 @@ namespace AlleLix.CommonClasses
                                 outputFile.WriteLine(1);
                                 outputFile.WriteLine(0);
                             }
-                            else if (Declarations.strDS[DSNo] != "0" && lstRoom[RooNo] != "0")
+                            else if (Declarations.strDS[DSNo] != "0" && OMLO[RooNo] != "0")
                             {
                                 outputFile.WriteLine("Insert");
-                                outputFile.WriteLine("\"" + Declarations.strBlocksFilePath + strFilename + "-" + lstRoom[RooNo] + "-DS.dwg" + "\"");
+                                outputFile.WriteLine("\"" + Declarations.strBlocksFilePath + strFilename + "-" + OMLO[RooNo] + "-DS.dwg" + "\"");
                                 outputFile.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 outputFile.WriteLine(1);
                                 outputFile.WriteLine(1);
@@ -466,7 +466,7 @@ namespace AlleLix.CommonClasses
                                     // The room code is compared as a whole string, so "3" matches
                                     // only a single OM or LO code. Combined codes never reach this
                                     // branch.
-                                    if (Declarations.strDS[DSNo] != "0" && lstRoom[RooNo] == "3" && Declarations.SwitchType[SWNo] != "0")
+                                    if (Declarations.strDS[DSNo] != "0" && OMLO[RooNo] == "3" && Declarations.SwitchType[SWNo] != "0")
                                     {
                                         outputFile.WriteLine("1.1xp");
                                         outputFile.WriteLine("CANNOSCALE");

@@ -275,7 +275,7 @@ namespace AlleLix.CommonClasses
                 //--------------------------------------------------------------
                 //For exterior controlled no of zones
                 #region
-                List<string> strLatEmShortDay = new List<string>();// --> for creating Dwg, opacity file and all
+                List<string> OMLO = new List<string>();// --> for creating Dwg, opacity file and all
 
                 // Exactly one of these flags is set below. It decides how each OS entry is split
                 // into the OM and LO arguments.
@@ -296,7 +296,7 @@ namespace AlleLix.CommonClasses
                             // Each entry is the OM text followed by the LO text. Entries have at
                             // least two characters, so none can equal "0" and the no-DS, no-OS
                             // cases below never match in combined mode.
-                            strLatEmShortDay.Add(Declarations.strOM[m] + Declarations.strLO[n]); 
+                            OMLO.Add(Declarations.strOM[m] + Declarations.strLO[n]); 
                         }
                     }
 
@@ -306,14 +306,14 @@ namespace AlleLix.CommonClasses
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
                     //***********************************OSOM************************************
-                    strLatEmShortDay = Declarations.strOM;
+                    OMLO = Declarations.strOM;
                     BoolOSOM = true;
                     OsName = "OSOM";
                 }
                 else
                 {
                     //***********************************OSLO************************************
-                    strLatEmShortDay = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     BoolOSLO = true;
                     OsName = "OSLO";
                 }
@@ -325,7 +325,7 @@ namespace AlleLix.CommonClasses
                 {
                     // One script per DS value, OS entry and switch count; the total is the product
                     // of the three list sizes.
-                    for (int j = 0; j <= strLatEmShortDay.Count - 1; j++)
+                    for (int j = 0; j <= OMLO.Count - 1; j++)
                     {
                         for (int k = 0; k <= Declarations.SwitchType.Count - 1; k++)
                         {
@@ -339,32 +339,32 @@ namespace AlleLix.CommonClasses
                                 // value, so the first character goes to the OM slot and the rest
                                 // to the LO slot. OM values must be one character for this split,
                                 // e.g. "2"+"3" gives "23", read back as 2 and 3.
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0,Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strLatEmShortDay[j].Substring(0, 1)), Convert.ToInt16(strLatEmShortDay[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strLatEmShortDay[j].Substring(0, 1)), Convert.ToInt16(strLatEmShortDay[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0,Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
 
                                 //*************************Project Name*******************************
-                                strTitleCad = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strLatEmShortDay[j].Substring(0, 1)), Convert.ToInt16(strLatEmShortDay[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strProjectNameDwg = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strLatEmShortDay[j].Substring(0, 1)), Convert.ToInt16(strLatEmShortDay[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strTitleCad = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strProjectNameDwg = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else if (BoolOSOM)
                             {
                                 // OSOM mode passes the value in the OM slot with LO as 0. The OSLO
                                 // branch below does the reverse.
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strLatEmShortDay[j]),0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strLatEmShortDay[j]),0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]),0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]),0, Convert.ToInt16(Declarations.SwitchType[k]));
 
                                 //*************************Project Name*******************************
-                                strTitleCad = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strLatEmShortDay[j]),0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                strProjectNameDwg = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strLatEmShortDay[j]),0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                strTitleCad = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]),0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                strProjectNameDwg = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]),0, Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]),0, Convert.ToInt16(strLatEmShortDay[j]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),0, Convert.ToInt16(strLatEmShortDay[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]),0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
 
                                 //*************************Project Name*******************************
-                                strTitleCad = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),0, Convert.ToInt16(strLatEmShortDay[j]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strProjectNameDwg = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]),0, Convert.ToInt16(strLatEmShortDay[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strTitleCad = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strProjectNameDwg = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]),0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
                             }                                                                
 
                             //**********************Script to Draw and Save*********************
@@ -392,7 +392,7 @@ namespace AlleLix.CommonClasses
 
                                 // With neither DS nor OS the plain switch line hangs from SP1.
                                 // Otherwise the DS switch line and its own Y drop hang from SP2.
-                                if (Declarations.strDS[i] == "0" && strLatEmShortDay[j] == "0")
+                                if (Declarations.strDS[i] == "0" && OMLO[j] == "0")
                                 {
                                     PtPortSP[0] = Declarations.PtPortSP1[0];
                                     PtPortSP[1] = Declarations.PtPortSP1[1];
@@ -432,17 +432,17 @@ namespace AlleLix.CommonClasses
                             // The OS block name is built from the mode and entry, e.g.
                             // "OSOM-OL-23" or "OSLO-3", with "-DS" added when DS is present. With
                             // neither DS nor OS nothing is inserted here.
-                            if (Declarations.strDS[i] == "0" && strLatEmShortDay[j] != "0")
+                            if (Declarations.strDS[i] == "0" && OMLO[j] != "0")
                             {
                                 //For without DS with OSOM or OSLO
                                 sw.WriteLine("Insert");
-                                sw.WriteLine(@"""" + Declarations.strBlocksFilePath + OsName + "-" + strLatEmShortDay[j] + ".dwg" + @"""");
+                                sw.WriteLine(@"""" + Declarations.strBlocksFilePath + OsName + "-" + OMLO[j] + ".dwg" + @"""");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
                                 sw.WriteLine(0);
                             }
-                            else if (Declarations.strDS[i] != "0" && strLatEmShortDay[j] == "0")
+                            else if (Declarations.strDS[i] != "0" && OMLO[j] == "0")
                             {
                                 //DS With Only OSLO
                                 sw.WriteLine("Insert");
@@ -452,13 +452,13 @@ namespace AlleLix.CommonClasses
                                 sw.WriteLine(1);
                                 sw.WriteLine(0);
                             } 
-                            else if (Declarations.strDS[i] != "0" && strLatEmShortDay[j] != "0")
+                            else if (Declarations.strDS[i] != "0" && OMLO[j] != "0")
                             {
                                 //For With DS
 
                                 //DS With OSOM or OSLO                                    
                                 sw.WriteLine("Insert");                                    
-                                sw.WriteLine(@"""" + Declarations.strBlocksFilePath + OsName + "-" + strLatEmShortDay[j] + "-DS" + ".dwg" + @"""");
+                                sw.WriteLine(@"""" + Declarations.strBlocksFilePath + OsName + "-" + OMLO[j] + "-DS" + ".dwg" + @"""");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
@@ -503,8 +503,8 @@ namespace AlleLix.CommonClasses
                                 sw.WriteLine("CANNOSCALE");
                                 sw.WriteLine("1:1");
                             }
-                            else if ((Declarations.strDS[i] != "0" && strLatEmShortDay[j] != "0" && Declarations.SwitchType[k] != "0")
-                                || strLatEmShortDay[j] == "3")//Added for 3ft OS
+                            else if ((Declarations.strDS[i] != "0" && OMLO[j] != "0" && Declarations.SwitchType[k] != "0")
+                                || OMLO[j] == "3")//Added for 3ft OS
                             {
                                 sw.WriteLine("ZOOM");
                                 sw.WriteLine("S");

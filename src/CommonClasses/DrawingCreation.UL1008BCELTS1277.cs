@@ -300,7 +300,7 @@ namespace AlleLix.CommonClasses
             else
             {
                 // This branch is taken only when no NX Smp counts were entered.
-                List<string> strFanBlocks = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool dblBoolOMOnly = false;
                 bool dblBoolLOOnly = false;
                 bool dblBoolOMndLO = false;
@@ -314,7 +314,7 @@ namespace AlleLix.CommonClasses
                     {
                         for (int j = 0; j <= Declarations.strLO.Count - 1; j++)
                         {
-                            strFanBlocks.Add(Declarations.strOM[i] + Declarations.strLO[j]);
+                            OMLO.Add(Declarations.strOM[i] + Declarations.strLO[j]);
                         }
                     }
                     dblBoolOMndLO = true;
@@ -323,20 +323,20 @@ namespace AlleLix.CommonClasses
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
                     // This assigns the Declarations list itself, not a copy.
-                    strFanBlocks = Declarations.strOM;
+                    OMLO = Declarations.strOM;
                     dblBoolOMOnly = true;
                     strBasefileFanType = "OSOM";
                 }
                 else
                 {
-                    strFanBlocks = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     dblBoolLOOnly = true;
                     strBasefileFanType = "OSLO";
                 }
                 // An empty strDS list produces no scripts at all.
                 for (int i = 0; i <= Declarations.strDS.Count - 1; i++)
                 {
-                    for (int j = 0; j <= strFanBlocks.Count - 1; j++)
+                    for (int j = 0; j <= OMLO.Count - 1; j++)
                     {
                         for (int k = 0; k <= Declarations.SwitchType.Count - 1; k++)
                         {
@@ -347,24 +347,24 @@ namespace AlleLix.CommonClasses
                             // alone.
                             if (dblBoolOMndLO)
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strFanBlocks[j].Substring(0, 1)), Convert.ToInt16(strFanBlocks[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strFanBlocks[j].Substring(0, 1)), Convert.ToInt16(strFanBlocks[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strFanBlocks[j].Substring(0, 1)), Convert.ToInt16(strFanBlocks[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strFanBlocks[j].Substring(0, 1)), Convert.ToInt16(strFanBlocks[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else if (dblBoolOMOnly)
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strFanBlocks[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strFanBlocks[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strFanBlocks[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(strFanBlocks[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(strFanBlocks[j]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(strFanBlocks[j]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(strFanBlocks[j]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(strFanBlocks[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             string scriptFileName = drgTitleCAD;
                             StreamWriter sw = new StreamWriter(strScriptFilePath + "\\" + scriptFileName + ".scr");
@@ -386,7 +386,7 @@ namespace AlleLix.CommonClasses
                                 // The plain switch line at SP1 is used only when there is neither
                                 // a DS nor a fan block. Otherwise SP1 is taken by the block
                                 // inserted below, so the switches move to SP2 with the "-DS" line.
-                                if (Declarations.strDS[i] == "0" && strFanBlocks[j] == "0")//Switches without fan blocks and ds.
+                                if (Declarations.strDS[i] == "0" && OMLO[j] == "0")//Switches without fan blocks and ds.
                                 {
                                     dblPoints[0] = Declarations.PtPortSP1[0];
                                     dblPoints[1] = Declarations.PtPortSP1[1];
@@ -422,16 +422,16 @@ namespace AlleLix.CommonClasses
                             // name is the fan type prefix plus the fan string, for example
                             // "OSOM-OL-23", with "-DS" appended when a DS is present. When both
                             // are "0", nothing is inserted here.
-                            if (Declarations.strDS[i] == "0" && strFanBlocks[j] != "0")//If user has entered FanBlocks and No DS
+                            if (Declarations.strDS[i] == "0" && OMLO[j] != "0")//If user has entered FanBlocks and No DS
                             {
                                 sw.WriteLine("Insert");
-                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strBasefileFanType + "-" + strFanBlocks[j] + ".dwg\"");
+                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strBasefileFanType + "-" + OMLO[j] + ".dwg\"");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
                                 sw.WriteLine(0);
                             }
-                            else if (Declarations.strDS[i] != "0" && strFanBlocks[j] == "0")//If user has entereed DS
+                            else if (Declarations.strDS[i] != "0" && OMLO[j] == "0")//If user has entereed DS
                             {
                                 sw.WriteLine("Insert");
                                 sw.WriteLine("\"" + Declarations.strBlocksFilePath + "DS.dwg\"");
@@ -440,10 +440,10 @@ namespace AlleLix.CommonClasses
                                 sw.WriteLine(1);
                                 sw.WriteLine(0);
                             }
-                            else if (Declarations.strDS[i] != "0" && strFanBlocks[j] != "0")//If user has entered DS and FanBlocks
+                            else if (Declarations.strDS[i] != "0" && OMLO[j] != "0")//If user has entered DS and FanBlocks
                             {
                                 sw.WriteLine("Insert");
-                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strBasefileFanType + "-" + strFanBlocks[j] + "-DS.dwg\"");
+                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strBasefileFanType + "-" + OMLO[j] + "-DS.dwg\"");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
@@ -497,7 +497,7 @@ namespace AlleLix.CommonClasses
                                     // This sums the current OM and LO pair. For example, OM 2 plus
                                     // LO 3 is 5, which is not below 5, so the 1.05xp view with
                                     // SR-S0 is used.
-                                    if (Convert.ToInt16(strFanBlocks[j].Substring(0, 1)) + Convert.ToInt16(strFanBlocks[j].Substring(1)) < 5)
+                                    if (Convert.ToInt16(OMLO[j].Substring(0, 1)) + Convert.ToInt16(OMLO[j].Substring(1)) < 5)
                                     {
                                         sw.WriteLine("1.15xp");
                                         sw.WriteLine("CANNOSCALE");

@@ -288,7 +288,7 @@ namespace AlleLix.CommonClasses
             }
             else
             {
-                List<string> OMOL_lst = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool booOM_alone = false;
                 bool booOL_alone = false;
                 bool booOM_OL = false;
@@ -305,7 +305,7 @@ namespace AlleLix.CommonClasses
                     {
                         for (int n = 0; n <= Declarations.strLO.Count - 1; n++)
                         {
-                            OMOL_lst.Add(Declarations.strOM[m] + Declarations.strLO[n]);
+                            OMLO.Add(Declarations.strOM[m] + Declarations.strLO[n]);
                         }
                     }
                     booOM_OL = true;
@@ -314,8 +314,8 @@ namespace AlleLix.CommonClasses
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
                     //*******************OM
-                    OMOL_lst = Declarations.strOM;
-                    // OMOL_lst now refers to the same list object as Declarations.strOM, so
+                    OMLO = Declarations.strOM;
+                    // OMLO now refers to the same list object as Declarations.strOM, so
                     // anything added to it would also change strOM.
                     booOM_alone = true;
                     str_OSOM_OSOL_text = "OSOM";
@@ -323,19 +323,19 @@ namespace AlleLix.CommonClasses
                 else
                 {
                     //*******************OL
-                    OMOL_lst = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     // Also reached when strOM is empty or its first value is zero. If strLO is
                     // empty too, the loops below write no scripts.
                     booOL_alone = true;
                     str_OSOM_OSOL_text = "OSLO";
                 }
 
-                // One script per DS value, OM/LO entry and switch count. An empty strDS, OMOL_lst
+                // One script per DS value, OM/LO entry and switch count. An empty strDS, OMLO
                 // or SwitchType produces no scripts, and the emptied folder is still passed on at
                 // the end.
                 for (int k = 0; k <= Declarations.strDS.Count - 1; k++)
                 {
-                    for (int l = 0; l <= OMOL_lst.Count - 1; l++)
+                    for (int l = 0; l <= OMLO.Count - 1; l++)
                     {
                         for (int m = 0; m <= Declarations.SwitchType.Count - 1; m++)
                         {
@@ -348,24 +348,24 @@ namespace AlleLix.CommonClasses
                         {
                             // The pair string is split back into its OM part (first character) and
                             // LO part (the rest), so "23" gives OM 2 and LO 3.
-                            Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMOL_lst[l].Substring(0, 1)), Convert.ToInt16(OMOL_lst[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
-                            Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]),Convert.ToInt16(OMOL_lst[l].Substring(0, 1)), Convert.ToInt16(OMOL_lst[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
-                            strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMOL_lst[l].Substring(0, 1)), Convert.ToInt16(OMOL_lst[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
-                            strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMOL_lst[l].Substring(0, 1)), Convert.ToInt16(OMOL_lst[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
+                            Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
+                            Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]),Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
+                            strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
+                            strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
                             }
                             else if (booOM_alone == true)
                             {
-                                Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMOL_lst[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
-                                Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]),Convert.ToInt16(OMOL_lst[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
-                                strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMOL_lst[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
-                                strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMOL_lst[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
+                                Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
+                                Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]),Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
+                                strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
+                                strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
                             }
                             else
                             {
-                                Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMOL_lst[l]), Convert.ToInt16(Declarations.SwitchType[m]));
-                                Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false,  0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMOL_lst[l]), Convert.ToInt16(Declarations.SwitchType[m]));
-                                strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMOL_lst[l]), Convert.ToInt16(Declarations.SwitchType[m]));
-                                strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMOL_lst[l]), Convert.ToInt16(Declarations.SwitchType[m]));
+                                Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
+                                Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false,  0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
+                                strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
+                                strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
                             }
 
                             string strFinalScrName = strtlt_finalname;
@@ -390,7 +390,7 @@ namespace AlleLix.CommonClasses
                                 // SP1 carries the plain switch line only when no DS and no OM/LO
                                 // block is drawn. Otherwise the blocks below take SP1, and the
                                 // switches move to SP2 with the -DS line and its own Y offset.
-                                if (Declarations.strDS[k] == "0" && OMOL_lst[l] == "0")
+                                if (Declarations.strDS[k] == "0" && OMLO[l] == "0")
                                 {
                                     dblGen[0] = Declarations.PtPortSP1[0];
                                     dblGen[1] = Declarations.PtPortSP1[1];
@@ -435,16 +435,16 @@ namespace AlleLix.CommonClasses
                             // above. The block name comes from the mode text and the entry, e.g.
                             // "OSOM-OL-23.dwg" or "OSLO-2-DS.dwg", so a file by that name must
                             // exist under strBlocksFilePath.
-                            if (Declarations.strDS[k] == "0" && OMOL_lst[l] != "0")
+                            if (Declarations.strDS[k] == "0" && OMLO[l] != "0")
                             {
                                 sw.WriteLine("Insert");
-                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + "" + str_OSOM_OSOL_text + "-" + OMOL_lst[l] + ".dwg\"");
+                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + "" + str_OSOM_OSOL_text + "-" + OMLO[l] + ".dwg\"");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
                                 sw.WriteLine(0);
                             }
-                            else if (Declarations.strDS[k] != "0" && OMOL_lst[l] == "0")
+                            else if (Declarations.strDS[k] != "0" && OMLO[l] == "0")
                             {
                                 sw.WriteLine("Insert");
                                 sw.WriteLine("\"" + Declarations.strBlocksFilePath + "DS.dwg\"");
@@ -453,10 +453,10 @@ namespace AlleLix.CommonClasses
                                 sw.WriteLine(1);
                                 sw.WriteLine(0);
                             }
-                            else if (Declarations.strDS[k] != "0" && OMOL_lst[l] != "0")
+                            else if (Declarations.strDS[k] != "0" && OMLO[l] != "0")
                             {
                                 sw.WriteLine("Insert");
-                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + "" + str_OSOM_OSOL_text + "-" + OMOL_lst[l] + "-DS.dwg\"");
+                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + "" + str_OSOM_OSOL_text + "-" + OMLO[l] + "-DS.dwg\"");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
@@ -490,7 +490,7 @@ namespace AlleLix.CommonClasses
                                     sw.WriteLine("CANNOSCALE");
                                     sw.WriteLine("SR-S0");
                                 }
-                                else if (Declarations.strDS[k] == "0" && OMOL_lst[l] == "0" && Declarations.SwitchType[m] == "0")
+                                else if (Declarations.strDS[k] == "0" && OMLO[l] == "0" && Declarations.SwitchType[m] == "0")
                                 {
                                     sw.WriteLine("1.2xp");
                                     sw.WriteLine("CANNOSCALE");

@@ -311,7 +311,7 @@ namespace AlleLix.CommonClasses
             }
             else
             {
-                List<string> lstAdd = new List<string>();
+                List<string> OMLO = new List<string>();
                 bool bolOSOM = false;
                 bool bolOSLO = false;
                 bool bolOSOMLO = false;
@@ -324,7 +324,7 @@ namespace AlleLix.CommonClasses
                     {
                         for (int j = 0; j <= Declarations.strLO.Count - 1; j++)
                         {
-                            lstAdd.Add(Declarations.strOM[i] + Declarations.strLO[j]);
+                            OMLO.Add(Declarations.strOM[i] + Declarations.strLO[j]);
                         }
                     }
                     bolOSOMLO = true;
@@ -333,8 +333,8 @@ namespace AlleLix.CommonClasses
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
                     // This assigns the same list object as Declarations.strOM, not a copy, so
-                    // lstAdd must not be changed here.
-                    lstAdd = Declarations.strOM;
+                    // OMLO must not be changed here.
+                    OMLO = Declarations.strOM;
                     bolOSOM = true;
                     strOSType = "OSOM";
                 }
@@ -342,7 +342,7 @@ namespace AlleLix.CommonClasses
                 {
                     // This branch is also taken when both OM and LO are empty or zero. An empty LO
                     // list then writes no scripts at all.
-                    lstAdd = Declarations.strLO;
+                    OMLO = Declarations.strLO;
                     bolOSLO = true;
                     strOSType = "OSLO";
                 }
@@ -353,7 +353,7 @@ namespace AlleLix.CommonClasses
                 // drawings.
                 for (int k=0;k<=Declarations.strDS.Count-1;k++)
                 {
-                    for (int l=0;l<=lstAdd.Count-1;l++)
+                    for (int l=0;l<=OMLO.Count-1;l++)
                     {
                         for (int j = 0; j <= Declarations.SwitchType.Count - 1; j++)
                         {
@@ -365,24 +365,24 @@ namespace AlleLix.CommonClasses
                                 // character is the OM count and the rest is the LO count, so "21"
                                 // gives OM 2 and LO 1. This only holds while every OM entry is a
                                 // single character.
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(lstAdd[l].Substring(0,1)), Convert.ToInt16(lstAdd[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(lstAdd[l].Substring(0,1)), Convert.ToInt16(lstAdd[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(lstAdd[l].Substring(0,1)), Convert.ToInt16(lstAdd[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(lstAdd[l].Substring(0, 1)), Convert.ToInt16(lstAdd[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0,1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0,1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0,1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
                             }
                             else if (bolOSOM)
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(lstAdd[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(lstAdd[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(lstAdd[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(lstAdd[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
                             }
                             else
                             {
-                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(lstAdd[l]), Convert.ToInt16(Declarations.SwitchType[j]));
-                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(lstAdd[l]), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(lstAdd[l]), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(lstAdd[l]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
                             }
 
                             string strScript_FilePath = strfold_name_ext;
@@ -409,7 +409,7 @@ namespace AlleLix.CommonClasses
                                 // A plain SwitchLine at SP1 is used only when there is neither a
                                 // DS nor a sensor. Otherwise SwitchLine-DS at SP2 is used, with
                                 // its own Y drop.
-                                if (Declarations.strDS[k] == "0" && lstAdd[l]=="0")
+                                if (Declarations.strDS[k] == "0" && OMLO[l]=="0")
                                 {
                                     dblPt[0] = Declarations.PtPortSP1[0];
                                     dblPt[1] = Declarations.PtPortSP1[1];
@@ -454,16 +454,16 @@ namespace AlleLix.CommonClasses
                             // Block choice: sensor only gives "<OSType>-<value>.dwg", DS only
                             // gives "DS.dwg", and both give "<OSType>-<value>-DS.dwg", e.g.
                             // "OSOM-OL-21-DS.dwg". With neither, nothing is inserted.
-                            if (Declarations.strDS[k]=="0" && lstAdd[l] != "0")
+                            if (Declarations.strDS[k]=="0" && OMLO[l] != "0")
                             {
                                 Script_File.WriteLine("Insert");
-                                Script_File.WriteLine("\"" + Declarations.strBlocksFilePath + strOSType + "-" + lstAdd[l] + ".dwg" + "\"");
+                                Script_File.WriteLine("\"" + Declarations.strBlocksFilePath + strOSType + "-" + OMLO[l] + ".dwg" + "\"");
                                 Script_File.WriteLine(Declarations.PtPortSP1[0] + "," + Declarations.PtPortSP1[1]);
                                 Script_File.WriteLine("1");
                                 Script_File.WriteLine("1");
                                 Script_File.WriteLine("0");
                             }
-                            else if (Declarations.strDS[k]!="0" && lstAdd[l] == "0")
+                            else if (Declarations.strDS[k]!="0" && OMLO[l] == "0")
                             {
                                 Script_File.WriteLine("Insert");
                                 Script_File.WriteLine("\"" + Declarations.strBlocksFilePath + "DS.dwg" + "\"");
@@ -472,10 +472,10 @@ namespace AlleLix.CommonClasses
                                 Script_File.WriteLine("1");
                                 Script_File.WriteLine("0");
                             }
-                            else if (Declarations.strDS[k] != "0" && lstAdd[l] != "0")
+                            else if (Declarations.strDS[k] != "0" && OMLO[l] != "0")
                             {
                                 Script_File.WriteLine("Insert");
-                                Script_File.WriteLine("\"" + Declarations.strBlocksFilePath + strOSType + "-" + lstAdd[l] + "-DS.dwg" + "\"");
+                                Script_File.WriteLine("\"" + Declarations.strBlocksFilePath + strOSType + "-" + OMLO[l] + "-DS.dwg" + "\"");
                                 Script_File.WriteLine(Declarations.PtPortSP1[0] + "," + Declarations.PtPortSP1[1]);
                                 Script_File.WriteLine("1");
                                 Script_File.WriteLine("1");
