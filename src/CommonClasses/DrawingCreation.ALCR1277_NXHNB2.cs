@@ -244,10 +244,10 @@ namespace AlleLix.CommonClasses
                         // This is the date the script is written, not the date of the CAD run. In
                         // a custom .NET format, "/" is replaced by the current culture's date
                         // separator.
-                        string strTest = System.DateTime.Now.ToString("MM/dd/yyyy");
+                        string strDate = System.DateTime.Now.ToString("MM/dd/yyyy");
 
                         //Add Date and Time - Date When the Drawing Has been Created
-                        sw.WriteLine("{\\H0.0650;\\FARIAL;" + strTest + "}");
+                        sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate + "}");
                         sw.WriteLine(@"");
 
                         sw.WriteLine(@"SETVAR");
@@ -348,8 +348,8 @@ namespace AlleLix.CommonClasses
                     {
                         for (int k = 0; k <= Declarations.SwitchType.Count - 1; k++)
                         {
-                            string strSavePathCAD = "";
-                            string strSavePathPDF = "";
+                            string strDrgTitle = "";
+                            string strDrgFileName = "";
                             
                             //Create Save File Location with and without OSM and OLM
                             if (boolOSOM_OSLO == true)
@@ -360,31 +360,29 @@ namespace AlleLix.CommonClasses
                                 // character, because "12" joined with "3" would read as 1 and 23.
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m].Substring(0, 1)), Convert.ToInt16(OMLO[m].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else if (boolOSOM == true)
                             {
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), Convert.ToInt16(OMLO[m]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else
                             {
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathCAD = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                strSavePathPDF = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[l]), 0, Convert.ToInt16(OMLO[m]), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
 
                             #region "Create Script Files"
 
-                            // strSavePathPDF holds the file name (GetDrgTitle with true first) and
-                            // strSavePathCAD holds the title text. They match strDrgFileName and
-                            // strDrgTitle in the NXSMP branch, and both the .pdf and the .dwg use
-                            // this name.
-                            string filename = strSavePathPDF;
+                            // As in the NXSMP branch, the script, the .pdf and the .dwg all take
+                            // the file name.
+                            string filename = strDrgFileName;
                             StreamWriter sw = new StreamWriter(path + @"\" + filename + ".scr");
                             sw.WriteLine(@"ATTREQ");
                             sw.WriteLine(0);
@@ -569,7 +567,7 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine(@"0.75X");
                             sw.WriteLine(@"W");
                             sw.WriteLine(@"2.5");
-                            string output = StandardFunctions.SplitTitleText(strSavePathCAD);
+                            string output = StandardFunctions.SplitTitleText(strDrgTitle);
 
                             //Add Title Text for Mail Drawing - Modules of Drawing
                             sw.WriteLine("{\\H0.0720;\\FARIAL;" + output + "}");
@@ -578,10 +576,10 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine(@"15.6795,0.67");
                             sw.WriteLine(@"W");
                             sw.WriteLine(@"0.5");
-                            string strTest = System.DateTime.Now.ToString("MM/dd/yyyy");
+                            string strDate = System.DateTime.Now.ToString("MM/dd/yyyy");
 
                             //Add Date and Time - Date When the Drawing Has been Created
-                            sw.WriteLine("{\\H0.0650;\\FARIAL;" + strTest + "}");
+                            sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate + "}");
                             sw.WriteLine(@"");
 
                             sw.WriteLine(@"SETVAR");
@@ -608,12 +606,12 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine(@"n");
                             sw.WriteLine(@"y");
                             sw.WriteLine(@"n");
-                            sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strSavePathPDF + ".pdf" + "\"");
+                            sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strDrgFileName + ".pdf" + "\"");
                             sw.WriteLine(@"y");
                             sw.WriteLine(@"y");
                             sw.WriteLine(@"SAVE");
-                            sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strSavePathPDF + ".dwg" + "\"");
-                            if (File.Exists(Declarations.strSave_path_cad + "\\" + strSavePathPDF + ".dwg"))
+                            sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg" + "\"");
+                            if (File.Exists(Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg"))
                             {
                                 sw.WriteLine(@"Y");
                                 sw.WriteLine(@"Quit");

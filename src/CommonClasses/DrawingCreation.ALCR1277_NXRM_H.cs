@@ -299,13 +299,13 @@ namespace AlleLix.CommonClasses
                             writer.WriteLine("W");
                             writer.WriteLine("2.5");
 
-                            string MtextCALL_OUTS;
+                            string strTitleSplitted;
 
                             // SplitTitleText formats the first title line for the call-out text;
                             // the second line gives the file names.
-                            MtextCALL_OUTS = StandardFunctions.SplitTitleText(strTitle);
+                            strTitleSplitted = StandardFunctions.SplitTitleText(strTitle);
 
-                            writer.WriteLine("{\\H0.0720;\\FARIAL;" + MtextCALL_OUTS + "}");
+                            writer.WriteLine("{\\H0.0720;\\FARIAL;" + strTitleSplitted + "}");
 
                             writer.WriteLine("");
                             writer.WriteLine("MTEXT");
@@ -656,11 +656,11 @@ namespace AlleLix.CommonClasses
                                 writer.WriteLine("W");
                                 writer.WriteLine("2.5");
 
-                                string MtextCALL_OUTS;
+                                string strTitleSplitted;
 
-                                MtextCALL_OUTS = StandardFunctions.SplitTitleText(strTitle);
+                                strTitleSplitted = StandardFunctions.SplitTitleText(strTitle);
 
-                                writer.WriteLine("{\\H0.0720;\\FARIAL;" + MtextCALL_OUTS + "}");
+                                writer.WriteLine("{\\H0.0720;\\FARIAL;" + strTitleSplitted + "}");
 
                                 writer.WriteLine("");
                                 writer.WriteLine("MTEXT");

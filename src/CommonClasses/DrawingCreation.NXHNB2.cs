@@ -431,7 +431,7 @@ namespace AlleLix.CommonClasses
                             {
                                 double[] ptDir = new double[3];
                                 string dirName = "";
-                                double dirYDist = 0;
+                                double dblSwitchYDist = 0;
                                 // The switch line stays on SP1 only when there is neither a DS nor
                                 // a sensor. Otherwise it moves to SP2 with the "-DS" block and its
                                 // own Y distance. The checks compare the text with "0" literally,
@@ -442,7 +442,7 @@ namespace AlleLix.CommonClasses
                                     ptDir[1] = Declarations.PtPortSP1[1];
                                     ptDir[2] = 0;
                                     dirName = "SwitchLine";
-                                    dirYDist = Declarations.dblSwitchYDist;
+                                    dblSwitchYDist = Declarations.dblSwitchYDist;
                                 }
                                 else
                                 {
@@ -450,7 +450,7 @@ namespace AlleLix.CommonClasses
                                     ptDir[1] = Declarations.PtPortSP2[1];
                                     ptDir[2] = 0;
                                     dirName = "SwitchLine-DS"; ;
-                                    dirYDist = Declarations.dblSwitchYDist_Ds;
+                                    dblSwitchYDist = Declarations.dblSwitchYDist_Ds;
                                 }
                                 scr_file.WriteLine("Insert");
                                 scr_file.WriteLine("\"" + Declarations.strBlocksFilePath + "Switches\\" + dirName + ".dwg\"");
@@ -462,7 +462,7 @@ namespace AlleLix.CommonClasses
                                 {
                                     scr_file.WriteLine("Insert");
                                     scr_file.WriteLine("\"" + Declarations.strBlocksFilePath + "Switches\\" + Declarations.strSwitchType + ".dwg\"");
-                                    scr_file.WriteLine((ptDir[0] + h * Declarations.dblSwitchGap).ToString() + "," + (ptDir[1] - dirYDist).ToString());
+                                    scr_file.WriteLine((ptDir[0] + h * Declarations.dblSwitchGap).ToString() + "," + (ptDir[1] - dblSwitchYDist).ToString());
                                     scr_file.WriteLine(1);
                                     scr_file.WriteLine(1);
                                     scr_file.WriteLine(0);

@@ -108,7 +108,7 @@ namespace AlleLix.CommonClasses
                         if (Declarations.strNxsmp[i] != "0")
                         {
                             double[] PtPortNXSMP = new double[3];
-                            double strNXSMPYDis;
+                            double dblNXSMPYDist;
                             string strNXSMPLink;
 
                             // Without switches, the NXSMP link takes the SP1 slot and uses the
@@ -119,7 +119,7 @@ namespace AlleLix.CommonClasses
                                 PtPortNXSMP[0] = Declarations.PtPortSP1[0];
                                 PtPortNXSMP[1] = Declarations.PtPortSP1[1];
                                 PtPortNXSMP[2] = 0;
-                                strNXSMPYDis = Declarations.dblNXSMPYDist_WOS;
+                                dblNXSMPYDist = Declarations.dblNXSMPYDist_WOS;
                                 strNXSMPLink = "NXSMPLink-WOS";
                             }
                             else
@@ -127,7 +127,7 @@ namespace AlleLix.CommonClasses
                                 PtPortNXSMP[0] = Declarations.PtPortSP2[0];
                                 PtPortNXSMP[1] = Declarations.PtPortSP2[1];
                                 PtPortNXSMP[2] = 0;
-                                strNXSMPYDis = Declarations.dblNXSMPYDist;
+                                dblNXSMPYDist = Declarations.dblNXSMPYDist;
                                 strNXSMPLink = "NXSMPLink";
                             }
                             objStreamWriter.WriteLine("Insert");
@@ -144,7 +144,7 @@ namespace AlleLix.CommonClasses
                             {
                                 objStreamWriter.WriteLine("Insert");
                                 objStreamWriter.WriteLine("\"" + Declarations.strBlocksFilePath + "NXSMP\\" + Declarations.strNXSMPType + ".dwg\"");
-                                objStreamWriter.WriteLine((PtPortNXSMP[0] + (p * Declarations.dblNXSMPGAP)).ToString() + "," + (PtPortNXSMP[1] - strNXSMPYDis).ToString());
+                                objStreamWriter.WriteLine((PtPortNXSMP[0] + (p * Declarations.dblNXSMPGAP)).ToString() + "," + (PtPortNXSMP[1] - dblNXSMPYDist).ToString());
                                 objStreamWriter.WriteLine("1");
                                 objStreamWriter.WriteLine("1");
                                 objStreamWriter.WriteLine("0");

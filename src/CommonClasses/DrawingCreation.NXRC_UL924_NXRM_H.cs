@@ -355,7 +355,7 @@ namespace AlleLix.CommonClasses
                             {
                                 double[] dblPoints = new double[3];
                                 string strfname = "";
-                                double strswitchYz = 0;
+                                double dblSwitchYDist = 0;
                                 // Whenever a room or DS block is inserted, that block sits at
                                 // PtPortSP1. The switch line then moves to PtPortSP2 with the
                                 // "-DS" block and its own vertical drop. It stays at PtPortSP1
@@ -366,7 +366,7 @@ namespace AlleLix.CommonClasses
                                     dblPoints[1] = Declarations.PtPortSP1[1];
                                     dblPoints[2] = 0;
                                     strfname = "SwitchLine";
-                                    strswitchYz = Declarations.dblSwitchYDist;
+                                    dblSwitchYDist = Declarations.dblSwitchYDist;
                                 }
                                 else
                                 {
@@ -374,7 +374,7 @@ namespace AlleLix.CommonClasses
                                     dblPoints[1] = Declarations.PtPortSP2[1];
                                     dblPoints[2] = 0;
                                     strfname = "SwitchLine-DS";
-                                    strswitchYz = Declarations.dblSwitchYDist_Ds;
+                                    dblSwitchYDist = Declarations.dblSwitchYDist_Ds;
                                 }
                                 outputFile.WriteLine("Insert");
                                 outputFile.WriteLine("\"" + Declarations.strBlocksFilePath + "Switches\\" + strfname + ".dwg" + "\"");
@@ -389,12 +389,12 @@ namespace AlleLix.CommonClasses
                                     if (Declarations.intNoOfController == 2 && Declarations.SwitchType[SWNo] == "4")
                                     {
                                         outputFile.WriteLine("\"" + Declarations.strBlocksFilePath + @"Switches\" + Declarations.strSwitchType + "-2C.dwg" + "\"");
-                                        outputFile.WriteLine((dblPoints[0] + SwitchNo * Declarations.dblSwitchGap_2C).ToString() + "," + (dblPoints[1] - strswitchYz).ToString());
+                                        outputFile.WriteLine((dblPoints[0] + SwitchNo * Declarations.dblSwitchGap_2C).ToString() + "," + (dblPoints[1] - dblSwitchYDist).ToString());
                                     }
                                     else
                                     {
                                         outputFile.WriteLine("\"" + Declarations.strBlocksFilePath + @"Switches\" + Declarations.strSwitchType + ".dwg" + "\"");
-                                        outputFile.WriteLine((dblPoints[0] + SwitchNo * Declarations.dblSwitchGap).ToString() + "," + (dblPoints[1] - strswitchYz).ToString());
+                                        outputFile.WriteLine((dblPoints[0] + SwitchNo * Declarations.dblSwitchGap).ToString() + "," + (dblPoints[1] - dblSwitchYDist).ToString());
                                     }
                                     outputFile.WriteLine(1);
                                     outputFile.WriteLine(1);

@@ -281,7 +281,7 @@ namespace AlleLix.CommonClasses
                 // into the OM and LO arguments.
                 bool BoolOSOM = false;
                 bool BoolOSLO = false;
-                bool BoolOSOMPmLo = false;
+                bool BoolOSOMLO = false;
                 string OsName = "";
 
                 // Both OM and LO count only when each list is non-empty and its first entry parses
@@ -300,7 +300,7 @@ namespace AlleLix.CommonClasses
                         }
                     }
 
-                    BoolOSOMPmLo = true;
+                    BoolOSOMLO = true;
                     OsName = "OSOM-OL";
                 }
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
@@ -333,7 +333,7 @@ namespace AlleLix.CommonClasses
                             string strTitleCad = "";
                             string strProjectNameDwg = "";
 
-                            if (BoolOSOMPmLo)
+                            if (BoolOSOMLO)
                             {
                                 // In combined mode each entry is an OM value followed by an LO
                                 // value, so the first character goes to the OM slot and the rest
@@ -388,7 +388,7 @@ namespace AlleLix.CommonClasses
                                 //Line two
                                 double[] PtPortSP = new double[3];
                                 string swLine = "";
-                                double DblVal = 0;
+                                double dblSwitchYDist = 0;
 
                                 // With neither DS nor OS the plain switch line hangs from SP1.
                                 // Otherwise the DS switch line and its own Y drop hang from SP2.
@@ -399,7 +399,7 @@ namespace AlleLix.CommonClasses
                                     PtPortSP[2] = 0;
 
                                     swLine = "SwitchLine";
-                                    DblVal = Declarations.dblSwitchYDist;
+                                    dblSwitchYDist = Declarations.dblSwitchYDist;
                                 }
                                 else
                                 {
@@ -408,7 +408,7 @@ namespace AlleLix.CommonClasses
                                     PtPortSP[2] = 0;
 
                                     swLine = "SwitchLine-DS";
-                                    DblVal = Declarations.dblSwitchYDist_Ds;
+                                    dblSwitchYDist = Declarations.dblSwitchYDist_Ds;
                                 }
 
                                 sw.WriteLine("Insert");
@@ -422,7 +422,7 @@ namespace AlleLix.CommonClasses
                                 {
                                     sw.WriteLine("Insert");
                                     sw.WriteLine(@"""" + Declarations.strBlocksFilePath + @"Switches\" + Declarations.strSwitchType + ".dwg" + @"""");
-                                    sw.WriteLine((PtPortSP[0] + m * Declarations.dblSwitchGap).ToString() + "," + (PtPortSP[1]- DblVal).ToString());
+                                    sw.WriteLine((PtPortSP[0] + m * Declarations.dblSwitchGap).ToString() + "," + (PtPortSP[1]- dblSwitchYDist).ToString());
                                     sw.WriteLine(1);
                                     sw.WriteLine(1);
                                     sw.WriteLine(0);
@@ -495,7 +495,7 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("E");
                             // Combined OSOM and OSLO drawings always use 1xp zoom and 1:1
                             // annotation scale, whatever the DS and switch values.
-                            if (BoolOSOMPmLo)
+                            if (BoolOSOMLO)
                             {
                                 sw.WriteLine("ZOOM");
                                 sw.WriteLine("S");

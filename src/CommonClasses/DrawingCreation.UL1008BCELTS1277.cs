@@ -14,7 +14,7 @@ namespace AlleLix.CommonClasses
         public void Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCELTS1277_1C()
         {
             string strBasePath = Declarations.strBlocksFilePath;
-            string drgTitle = StandardFunctions.GetBaseFileDet();
+            string drgBaseFileName = StandardFunctions.GetBaseFileDet();
             string strFolderName = "Scripts";
             StandardFunctions.DeleteFilesFromFolder(Declarations.strSaveFilePath + "\\" + strFolderName);
             Directory.CreateDirectory(Declarations.strSaveFilePath + "\\" + strFolderName);
@@ -31,9 +31,9 @@ namespace AlleLix.CommonClasses
                         Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(true, false, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
                         // The first title goes into the title block text through SplitTitleText.
                         // The second names the script, the PDF and the DWG.
-                        string drgTitleSwitches = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                        string drgTitleSwitchesLine = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                        string scriptFileName = drgTitleSwitchesLine;
+                        string drgTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                        string drgFileName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                        string scriptFileName = drgFileName;
                         // Scripts are named by title, so two combinations that give the same title
                         // write to the same .scr and only the last one survives.
                         StreamWriter sw = new StreamWriter(strScriptFilePath + "\\" + scriptFileName + ".scr");
@@ -49,7 +49,7 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("Insert");
                         // The base drawing comes from a folder per controller and count. For
                         // example, a count of 2 reads from "<controller>-2C\".
-                        sw.WriteLine("\"" + strBasePath + "BaseFiles\\" + Declarations.strRoomController1 + "-" + Convert.ToString(Declarations.intNoOfController) + "C\\" + drgTitle + ".dwg\"");
+                        sw.WriteLine("\"" + strBasePath + "BaseFiles\\" + Declarations.strRoomController1 + "-" + Convert.ToString(Declarations.intNoOfController) + "C\\" + drgBaseFileName + ".dwg\"");
                         sw.WriteLine("0,0");
                         sw.WriteLine(1);
                         sw.WriteLine(1);
@@ -235,7 +235,7 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("0.75X");
                         sw.WriteLine("W");
                         sw.WriteLine("2.5");
-                        var dltitleTxt = StandardFunctions.SplitTitleText(drgTitleSwitches);
+                        var dltitleTxt = StandardFunctions.SplitTitleText(drgTitle);
                         sw.WriteLine("{\\H0.0720;\\FARIAL;" + dltitleTxt + "}");
                         sw.WriteLine("");
                         sw.WriteLine("MTEXT");
@@ -276,15 +276,15 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("n");
                         sw.WriteLine("y");
                         sw.WriteLine("n");
-                        sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + drgTitleSwitchesLine + ".pdf\"");
+                        sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + drgFileName + ".pdf\"");
                         sw.WriteLine("y");
                         sw.WriteLine("y");
                         sw.WriteLine("SAVE");
-                        sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + drgTitleSwitchesLine + ".dwg\"");
+                        sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + drgFileName + ".dwg\"");
                         // SAVE onto an existing file asks to replace it, and "Y" answers that
                         // prompt. The check runs when the script is written, so the answer matches
                         // only the files present at that moment.
-                        if (File.Exists(Declarations.strSave_path_cad + "\\" + drgTitleSwitchesLine + ".dwg"))
+                        if (File.Exists(Declarations.strSave_path_cad + "\\" + drgFileName + ".dwg"))
                         {
                             sw.WriteLine("Y");
                             sw.WriteLine("Quit");
@@ -301,10 +301,10 @@ namespace AlleLix.CommonClasses
             {
                 // This branch is taken only when no NX Smp counts were entered.
                 List<string> OMLO = new List<string>();
-                bool dblBoolOMOnly = false;
-                bool dblBoolLOOnly = false;
-                bool dblBoolOMndLO = false;
-                string strBasefileFanType = "";
+                bool boolOMOnly = false;
+                bool boolLOOnly = false;
+                bool boolOMndLO = false;
+                string strOMLOBaseFile = "";
 
                 // Only the first OM and LO entries are tested for being above zero.
                 // Convert.ToInt16 throws on text that is not a number.
@@ -317,21 +317,21 @@ namespace AlleLix.CommonClasses
                             OMLO.Add(Declarations.strOM[i] + Declarations.strLO[j]);
                         }
                     }
-                    dblBoolOMndLO = true;
-                    strBasefileFanType = "OSOM-OL";
+                    boolOMndLO = true;
+                    strOMLOBaseFile = "OSOM-OL";
                 }
                 else if (Declarations.strOM.Count > 0 && Convert.ToInt16(Declarations.strOM[0]) > 0)
                 {
                     // This assigns the Declarations list itself, not a copy.
                     OMLO = Declarations.strOM;
-                    dblBoolOMOnly = true;
-                    strBasefileFanType = "OSOM";
+                    boolOMOnly = true;
+                    strOMLOBaseFile = "OSOM";
                 }
                 else
                 {
                     OMLO = Declarations.strLO;
-                    dblBoolLOOnly = true;
-                    strBasefileFanType = "OSLO";
+                    boolLOOnly = true;
+                    strOMLOBaseFile = "OSLO";
                 }
                 // An empty strDS list produces no scripts at all.
                 for (int i = 0; i <= Declarations.strDS.Count - 1; i++)
@@ -340,40 +340,40 @@ namespace AlleLix.CommonClasses
                     {
                         for (int k = 0; k <= Declarations.SwitchType.Count - 1; k++)
                         {
-                            string drgTitleSwitches = "";
-                            string drgTitleCAD = "";
+                            string drgTitle = "";
+                            string drgFileName = "";
                             // The three branches pass the fan counts to the save-path and title
                             // helpers differently: OM and LO split from the pair, OM alone, or LO
                             // alone.
-                            if (dblBoolOMndLO)
+                            if (boolOMndLO)
                             {
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
-                            else if (dblBoolOMOnly)
+                            else if (boolOMOnly)
                             {
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
                             }
                             else
                             {
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleSwitches = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
-                                drgTitleCAD = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
+                                drgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
-                            string scriptFileName = drgTitleCAD;
+                            string scriptFileName = drgFileName;
                             StreamWriter sw = new StreamWriter(strScriptFilePath + "\\" + scriptFileName + ".scr");
                             sw.WriteLine("ATTREQ");
                             sw.WriteLine(0);
                             sw.WriteLine("CTAB");
                             sw.WriteLine("MODEL");
                             sw.WriteLine("Insert");
-                            sw.WriteLine("\"" + strBasePath + "BaseFiles\\" + Declarations.strRoomController1 + "-" + Convert.ToInt16(Declarations.intNoOfController) + "C\\" + drgTitle + ".dwg\"");
+                            sw.WriteLine("\"" + strBasePath + "BaseFiles\\" + Declarations.strRoomController1 + "-" + Convert.ToInt16(Declarations.intNoOfController) + "C\\" + drgBaseFileName + ".dwg\"");
                             sw.WriteLine("0,0");
                             sw.WriteLine(1);
                             sw.WriteLine(1);
@@ -425,7 +425,7 @@ namespace AlleLix.CommonClasses
                             if (Declarations.strDS[i] == "0" && OMLO[j] != "0")//If user has entered FanBlocks and No DS
                             {
                                 sw.WriteLine("Insert");
-                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strBasefileFanType + "-" + OMLO[j] + ".dwg\"");
+                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strOMLOBaseFile + "-" + OMLO[j] + ".dwg\"");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
@@ -443,7 +443,7 @@ namespace AlleLix.CommonClasses
                             else if (Declarations.strDS[i] != "0" && OMLO[j] != "0")//If user has entered DS and FanBlocks
                             {
                                 sw.WriteLine("Insert");
-                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strBasefileFanType + "-" + OMLO[j] + "-DS.dwg\"");
+                                sw.WriteLine("\"" + Declarations.strBlocksFilePath + strOMLOBaseFile + "-" + OMLO[j] + "-DS.dwg\"");
                                 sw.WriteLine(Declarations.PtPortSP1[0].ToString() + "," + Declarations.PtPortSP1[1].ToString());
                                 sw.WriteLine(1);
                                 sw.WriteLine(1);
@@ -476,7 +476,7 @@ namespace AlleLix.CommonClasses
                             // fan type, never on the switch or DS count.
                             if (Declarations.intNoOfController == 2)
                             {
-                                if (dblBoolOMndLO)
+                                if (boolOMndLO)
                                 {
                                     sw.WriteLine("1xp");
                                     sw.WriteLine("CANNOSCALE");
@@ -492,7 +492,7 @@ namespace AlleLix.CommonClasses
                             }
                             else
                             {
-                                if (dblBoolOMndLO)
+                                if (boolOMndLO)
                                 {
                                     // This sums the current OM and LO pair. For example, OM 2 plus
                                     // LO 3 is 5, which is not below 5, so the 1.05xp view with
@@ -544,7 +544,7 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("0.75X");
                             sw.WriteLine("W");
                             sw.WriteLine("2.5");
-                            var dltitleTxt = StandardFunctions.SplitTitleText(drgTitleSwitches);
+                            var dltitleTxt = StandardFunctions.SplitTitleText(drgTitle);
                             sw.WriteLine("{\\H0.0720;\\FARIAL;" + dltitleTxt + "}");
                             sw.WriteLine("");
                             sw.WriteLine("MTEXT");
@@ -578,12 +578,12 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("n");
                             sw.WriteLine("y");
                             sw.WriteLine("n");
-                            sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + drgTitleCAD + ".pdf\"");
+                            sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + drgFileName + ".pdf\"");
                             sw.WriteLine("y");
                             sw.WriteLine("y");
                             sw.WriteLine("SAVE");
-                            sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + drgTitleCAD + ".dwg\"");
-                            if (File.Exists(Declarations.strSave_path_cad + "\\" + drgTitleCAD + ".dwg"))
+                            sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + drgFileName + ".dwg\"");
+                            if (File.Exists(Declarations.strSave_path_cad + "\\" + drgFileName + ".dwg"))
                             {
                                 sw.WriteLine("Y");
                                 sw.WriteLine("Quit");

@@ -37,10 +37,10 @@ namespace AlleLix.CommonClasses
                         // Both save paths live in shared Declarations fields and are overwritten
                         // on every pass, so they only ever hold the current combination's folders.
                         Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(true, false,  Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                        string strtlt = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                        string strDrgTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
                         //***********Finalname
-                        string strtlt_finalname = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                        string strFinalScrName = strtlt_finalname;
+                        string strDrgFileName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                        string strFinalScrName = strDrgFileName;
                         StreamWriter sw = new StreamWriter(strScriptLocation + "\\" + strFinalScrName + ".scr");
                         // ATTREQ 0 stops inserted blocks from prompting for attribute values,
                         // which would otherwise consume the following script lines as answers.
@@ -216,19 +216,19 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("0.75X");
                         sw.WriteLine("W");
                         sw.WriteLine("2.5");
-                        string finalDrawing = StandardFunctions.SplitTitleText(strtlt);
+                        string finalDrawing = StandardFunctions.SplitTitleText(strDrgTitle);
                         sw.WriteLine("{\\H0.0720;\\FARIAL;" + finalDrawing + "}");
                         sw.WriteLine("");
                         sw.WriteLine("MTEXT");
                         sw.WriteLine("15.6795,0.67");
                         sw.WriteLine("W");
                         sw.WriteLine("0.5");
-                        string currentdateency = "";
+                        string strDate = "";
                         // The date is fixed when the script is written, not when the drawing is
                         // made. In a .NET format string, "/" becomes the current culture's date
                         // separator.
-                        currentdateency = DateTime.Now.ToString("MM/dd/yyyy");
-                        sw.WriteLine("{\\H0.0650;\\FARIAL;" + currentdateency.ToString() + "}");
+                        strDate = DateTime.Now.ToString("MM/dd/yyyy");
+                        sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate.ToString() + "}");
                         sw.WriteLine("");
                         // The current layer goes back to WIRING before plotting, so the saved
                         // drawing opens on that layer.
@@ -263,15 +263,15 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("n");
                         sw.WriteLine("y");
                         sw.WriteLine("n");
-                        sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strtlt_finalname + ".pdf\"");
+                        sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strDrgFileName + ".pdf\"");
                         sw.WriteLine("y");
                         sw.WriteLine("y");
                         sw.WriteLine("SAVE");
-                        sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strtlt_finalname + ".dwg\"");
+                        sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg\"");
                         // SAVE asks before replacing an existing file, and the extra Y answers
                         // that prompt. The check runs while the script is written, so it holds
                         // only if the file is in the same state when the script runs.
-                        if (File.Exists(Declarations.strSave_path_cad +  "\\" + strtlt_finalname + ".dwg"))
+                        if (File.Exists(Declarations.strSave_path_cad +  "\\" + strDrgFileName + ".dwg"))
                         {
                             sw.WriteLine("Y");
                             sw.WriteLine("Quit");
@@ -340,8 +340,8 @@ namespace AlleLix.CommonClasses
                         for (int m = 0; m <= Declarations.SwitchType.Count - 1; m++)
                         {
 
-                        string strtlt = "";
-                        string strtlt_finalname = "";
+                        string strDrgTitle = "";
+                        string strDrgFileName = "";
 
                         //*************save path
                         if (booOM_OL == true)
@@ -350,25 +350,25 @@ namespace AlleLix.CommonClasses
                             // LO part (the rest), so "23" gives OM 2 and LO 3.
                             Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
                             Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]),Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
-                            strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
-                            strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
+                            strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
+                            strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[m]));
                             }
                             else if (booOM_alone == true)
                             {
                                 Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
                                 Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]),Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
-                                strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
-                                strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
+                                strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[m]));
                             }
                             else
                             {
                                 Declarations.strSave_path_cad= StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
                                 Declarations.strSave_path_pdf= StandardFunctions.GetSaveFolderLocation(false, false,  0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
-                                strtlt = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
-                                strtlt_finalname = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
+                                strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
                             }
 
-                            string strFinalScrName = strtlt_finalname;
+                            string strFinalScrName = strDrgFileName;
                             StreamWriter sw = new StreamWriter(strScriptLocation + "\\" + strFinalScrName + ".scr");
                             sw.WriteLine("ATTREQ");
                             sw.WriteLine(0);
@@ -530,16 +530,16 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("0.75X");
                             sw.WriteLine("W");
                             sw.WriteLine("2.5");
-                            string finaldrawing = StandardFunctions.SplitTitleText(strtlt);
+                            string finaldrawing = StandardFunctions.SplitTitleText(strDrgTitle);
                             sw.WriteLine("{\\H0.0720;\\FARIAL;" + finaldrawing + "}");
                             sw.WriteLine("");
                             sw.WriteLine("MTEXT");
                             sw.WriteLine("15.6795,0.67");
                             sw.WriteLine("W");
                             sw.WriteLine("0.5");
-                            string currentdateency = "";
-                            currentdateency = DateTime.Now.ToString("MM/dd/yyyy");
-                            sw.WriteLine("{\\H0.0650;\\FARIAL;" + currentdateency.ToString() + "}");
+                            string strDate = "";
+                            strDate = DateTime.Now.ToString("MM/dd/yyyy");
+                            sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate.ToString() + "}");
                             sw.WriteLine("");
                             sw.WriteLine("SETVAR");
                             sw.WriteLine("CLAYER");
@@ -565,12 +565,12 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("n");
                             sw.WriteLine("y");
                             sw.WriteLine("n");
-                            sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strtlt_finalname + ".pdf\"");
+                            sw.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strDrgFileName + ".pdf\"");
                             sw.WriteLine("y");
                             sw.WriteLine("y");
                             sw.WriteLine("SAVE");
-                            sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strtlt_finalname + ".dwg\"");
-                            if (File.Exists(Declarations.strSave_path_cad + "\\" + strtlt_finalname + ".dwg"))
+                            sw.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg\"");
+                            if (File.Exists(Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg"))
                             {
                                 sw.WriteLine("Y");
                                 sw.WriteLine("Quit");

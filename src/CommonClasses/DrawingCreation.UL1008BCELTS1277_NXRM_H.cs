@@ -37,10 +37,10 @@ namespace AlleLix.CommonClasses
                         // shared static fields and are overwritten on each pass.
                         Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(true, true, Convert.ToInt16(Declarations.strNxsmp[i]),0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
                         Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(true, false, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                        string strfold_name = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                        string strfold_name_ext = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                        string strDrgTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                        string strDrgFileName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
 
-                        string strScript_FilePath = strfold_name_ext;
+                        string strScript_FilePath = strDrgFileName;
                         // The script is named after the drawing title. Two combinations with the
                         // same title would overwrite each other's script.
                         StreamWriter Script_File = new StreamWriter(path + "\\" + strScript_FilePath + ".scr");
@@ -243,8 +243,8 @@ namespace AlleLix.CommonClasses
                         Script_File.WriteLine("0.75X");
                         Script_File.WriteLine("W");
                         Script_File.WriteLine("2.5");
-                        string strDrgTitle = StandardFunctions.SplitTitleText(strfold_name);
-                        Script_File.WriteLine("{\\H0.0720;\\FARIAL;" + strDrgTitle + "}");
+                        string strTitleSplitted = StandardFunctions.SplitTitleText(strDrgTitle);
+                        Script_File.WriteLine("{\\H0.0720;\\FARIAL;" + strTitleSplitted + "}");
                         Script_File.WriteLine("");
                         Script_File.WriteLine("MTEXT");
                         Script_File.WriteLine("15.6795,0.67");
@@ -285,15 +285,15 @@ namespace AlleLix.CommonClasses
                         Script_File.WriteLine("n");
                         Script_File.WriteLine("y");
                         Script_File.WriteLine("n");
-                        Script_File.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strfold_name_ext + ".pdf" + "\"");
+                        Script_File.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strDrgFileName + ".pdf" + "\"");
                         Script_File.WriteLine("y");
                         Script_File.WriteLine("y");
                         Script_File.WriteLine("SAVE");
-                        Script_File.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strfold_name_ext + ".dwg" + "\"");
+                        Script_File.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg" + "\"");
                         // SAVE asks to replace a file that already exists, and "Y" answers that
                         // prompt. The check runs when the script is written, so it reflects the
                         // files present at that moment.
-                        if (File.Exists(Declarations.strSave_path_cad + "\\" + strfold_name_ext + ".dwg"))
+                        if (File.Exists(Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg"))
                         {
                             Script_File.WriteLine("Y");
                             Script_File.WriteLine("Quit");
@@ -357,8 +357,8 @@ namespace AlleLix.CommonClasses
                     {
                         for (int j = 0; j <= Declarations.SwitchType.Count - 1; j++)
                         {
-                            string strfold_name = "";
-                            string strfold_name_ext = "";
+                            string strDrgTitle = "";
+                            string strDrgFileName = "";
                             if (bolOSOMLO)
                             {
                                 // OM and LO are split back out of the combined string: the first
@@ -367,25 +367,25 @@ namespace AlleLix.CommonClasses
                                 // single character.
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0,1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0,1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0,1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0,1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l].Substring(0, 1)), Convert.ToInt16(OMLO[l].Substring(1)), Convert.ToInt16(Declarations.SwitchType[j]));
                             }
                             else if (bolOSOM)
                             {
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
+                                strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), Convert.ToInt16(OMLO[l]), 0, Convert.ToInt16(Declarations.SwitchType[j]));
                             }
                             else
                             {
                                 Declarations.strSave_path_cad = StandardFunctions.GetSaveFolderLocation(false, true, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
-                                strfold_name_ext = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
+                                strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
                             }
 
-                            string strScript_FilePath = strfold_name_ext;
+                            string strScript_FilePath = strDrgFileName;
                             StreamWriter Script_File = new StreamWriter(path + "\\" + strScript_FilePath + ".scr");
                             //Open Script File
                             Script_File.WriteLine("ATTREQ");
@@ -557,8 +557,8 @@ namespace AlleLix.CommonClasses
                             Script_File.WriteLine("0.75X");
                             Script_File.WriteLine("W");
                             Script_File.WriteLine("2.5");
-                            string strDrgTitle = StandardFunctions.SplitTitleText(strfold_name);
-                            Script_File.WriteLine("{\\H0.0720;\\FARIAL;" + strDrgTitle + "}");
+                            string strTitleSplitted = StandardFunctions.SplitTitleText(strDrgTitle);
+                            Script_File.WriteLine("{\\H0.0720;\\FARIAL;" + strTitleSplitted + "}");
                             Script_File.WriteLine("");
                             Script_File.WriteLine("MTEXT");
                             Script_File.WriteLine("15.6795,0.67");
@@ -591,12 +591,12 @@ namespace AlleLix.CommonClasses
                             Script_File.WriteLine("n");
                             Script_File.WriteLine("y");
                             Script_File.WriteLine("n");
-                            Script_File.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strfold_name_ext + ".pdf" + "\"");
+                            Script_File.WriteLine("\"" + Declarations.strSave_path_pdf + "\\" + strDrgFileName + ".pdf" + "\"");
                             Script_File.WriteLine("y");
                             Script_File.WriteLine("y");
                             Script_File.WriteLine("SAVE");
-                            Script_File.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strfold_name_ext + ".dwg" + "\"");
-                            if (File.Exists(Declarations.strSave_path_cad + "\\" + strfold_name_ext + ".dwg"))
+                            Script_File.WriteLine("\"" + Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg" + "\"");
+                            if (File.Exists(Declarations.strSave_path_cad + "\\" + strDrgFileName + ".dwg"))
                             {
                                 Script_File.WriteLine("Y");
                                 Script_File.WriteLine("Quit");

@@ -184,7 +184,7 @@ namespace AlleLix.CommonClasses
                         Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(true, false, Convert.ToInt16(Declarations.strNxsmp[i]),
                                 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
 
-                        string str = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[i]),
+                        string strDrgTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[i]),
                                 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
                         string strDrgName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]),
                                 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
@@ -378,7 +378,7 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("2.5");
                         // The title comes from GetDrgTitle(false, ...). The file name comes from
                         // GetDrgTitle(true, ...) with the same counts.
-                        string strEngSplit = StandardFunctions.SplitTitleText(str);
+                        string strEngSplit = StandardFunctions.SplitTitleText(strDrgTitle);
                         sw.WriteLine("{\\H0.0720;\\FARIAL;" + strEngSplit + "}");
                         sw.WriteLine("");
 
@@ -488,7 +488,7 @@ namespace AlleLix.CommonClasses
                     {
                         for (int k = 0; !(k > Declarations.SwitchType.Count - 1); k++)
                         {
-                            string str = "";
+                            string strDrgTitle = "";
                             string strDrgName = "";
                             // The three branches pass the same counts to GetSaveFolderLocation and
                             // GetDrgTitle. Only the slots for OM and LO differ: both filled, OM
@@ -502,7 +502,7 @@ namespace AlleLix.CommonClasses
                                 Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j].Substring(0, 1)),
                                 Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                str = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),
                                     Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]),
                                     Convert.ToInt16(OMLO[j].Substring(0, 1)), Convert.ToInt16(OMLO[j].Substring(1)), Convert.ToInt16(Declarations.SwitchType[k]));
@@ -514,7 +514,7 @@ namespace AlleLix.CommonClasses
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0,
                                 Convert.ToInt16(Declarations.strDS[i]), Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                str = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),
                                     Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]),
                                     Convert.ToInt16(OMLO[j]), 0, Convert.ToInt16(Declarations.SwitchType[k]));
@@ -526,7 +526,7 @@ namespace AlleLix.CommonClasses
                                 Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(false, false, 0,
                                 Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
 
-                                str = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),
+                                strDrgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]),
                                     0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
                                 strDrgName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]),
                                     0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
@@ -720,7 +720,7 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("0.75X");
                             sw.WriteLine("W");
                             sw.WriteLine("2.5");
-                            string strEngSplit = StandardFunctions.SplitTitleText(str);
+                            string strEngSplit = StandardFunctions.SplitTitleText(strDrgTitle);
                             sw.WriteLine("{\\H0.0720;\\FARIAL;" + strEngSplit + "}");
                             sw.WriteLine("");
 
