@@ -40,11 +40,10 @@ namespace AlleLix.CommonClasses
                         //Create the file.
                         var strDrawingAutocadTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[k]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
                         var strDrawingPDFTitle = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[k]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                        string strDrawingTitle = strDrawingPDFTitle;
                         // The script is named after the PDF title. StreamWriter overwrites an
                         // existing file, so two combinations that produce the same title leave
                         // only the last script.
-                        System.IO.StreamWriter ctrlWriteFile = new System.IO.StreamWriter(strScriptPath + @"\" + strDrawingTitle + ".scr");
+                        System.IO.StreamWriter ctrlWriteFile = new System.IO.StreamWriter(strScriptPath + @"\" + strDrawingPDFTitle + ".scr");
                         // ATTREQ 0 stops INSERT from prompting for attribute values. With those
                         // prompts, the fixed answer lines that follow would fall out of step.
                         ctrlWriteFile.WriteLine("ATTREQ");
@@ -413,8 +412,7 @@ namespace AlleLix.CommonClasses
                             }
 
                             //Create the file.
-                            string strDrawingTitle = strPDFDrawingTitle;
-                            System.IO.StreamWriter ctrlWriteFile = new System.IO.StreamWriter(strScriptPath + @"\" + strDrawingTitle + ".scr");
+                            System.IO.StreamWriter ctrlWriteFile = new System.IO.StreamWriter(strScriptPath + @"\" + strPDFDrawingTitle + ".scr");
                             ctrlWriteFile.WriteLine("ATTREQ");
                             ctrlWriteFile.WriteLine(0);
 

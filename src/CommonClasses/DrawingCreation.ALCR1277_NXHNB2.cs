@@ -36,11 +36,10 @@ namespace AlleLix.CommonClasses
                         Declarations.strSave_path_pdf = StandardFunctions.GetSaveFolderLocation(true, false, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
                         string strDrgTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
                         string strDrgFileName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                        string filename = strDrgFileName;
                         // StreamWriter overwrites an existing file of the same name, so
                         // combinations that produce the same drawing name leave only the last
                         // script.
-                        StreamWriter sw = new StreamWriter(path + @"\" + filename + ".scr");
+                        StreamWriter sw = new StreamWriter(path + @"\" + strDrgFileName + ".scr");
                         // ATTREQ 0 stops Insert from prompting for attribute values, so the fixed
                         // five-line Insert pattern below stays in step.
                         sw.WriteLine(@"ATTREQ");
@@ -382,8 +381,7 @@ namespace AlleLix.CommonClasses
 
                             // As in the NXSMP branch, the script, the .pdf and the .dwg all take
                             // the file name.
-                            string filename = strDrgFileName;
-                            StreamWriter sw = new StreamWriter(path + @"\" + filename + ".scr");
+                            StreamWriter sw = new StreamWriter(path + @"\" + strDrgFileName + ".scr");
                             sw.WriteLine(@"ATTREQ");
                             sw.WriteLine(0);
                             

@@ -54,11 +54,10 @@ namespace AlleLix.CommonClasses
                         strTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[iNXSMP]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[iType])); //Get Title Block 1st Line
                         string strTitle_2 = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[iNXSMP]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[iType]));//Get Title Block 2nd line
 
-                        string strFileName = strTitle_2;
                         // The script is named after the second title line. StreamWriter replaces
                         // an existing file of that name, so two variants with the same second
                         // title line leave only the later script.
-                        using (var writer = new StreamWriter(strLocation + "\\" + strFileName + ".scr"))
+                        using (var writer = new StreamWriter(strLocation + "\\" + strTitle_2 + ".scr"))
                         {
                             double PtX = 0;
                             // PtX is subtracted from the NXSMP Y coordinate below, not from X.
@@ -350,11 +349,11 @@ namespace AlleLix.CommonClasses
                             writer.WriteLine("n");
                             writer.WriteLine("y");
                             writer.WriteLine("n");
-                            writer.WriteLine("\"" + Declarations.strSave_path_pdf + @"\" + strFileName + ".pdf\"");
+                            writer.WriteLine("\"" + Declarations.strSave_path_pdf + @"\" + strTitle_2 + ".pdf\"");
                             writer.WriteLine("y");
                             writer.WriteLine("y");
                             writer.WriteLine("SAVE");
-                            writer.WriteLine("\"" + Declarations.strSave_path_cad + @"\" + (strFileName) + ".dwg\"");
+                            writer.WriteLine("\"" + Declarations.strSave_path_cad + @"\" + strTitle_2 + ".dwg\"");
 
 
 
@@ -362,7 +361,7 @@ namespace AlleLix.CommonClasses
                             // played back. SAVE onto an existing drawing asks to replace it, and
                             // the extra "Y" answers that prompt. The answers match the prompts
                             // only if the file is still present or absent when the script runs.
-                            if (System.IO.File.Exists(Declarations.strSave_path_cad + @"\" + (strFileName) + ".dwg"))
+                            if (System.IO.File.Exists(Declarations.strSave_path_cad + @"\" + strTitle_2 + ".dwg"))
                             {
 
                                 writer.WriteLine("Y");
@@ -468,8 +467,7 @@ namespace AlleLix.CommonClasses
                                 strTitle_2 = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[iDS]), 0, Convert.ToInt16(OMLO[ilog]), Convert.ToInt16(Declarations.SwitchType[iType]));//Get Title Block 2nd line
                             }
 
-                            string strFileName = strTitle_2;
-                            using (var writer = new StreamWriter(strLocation + "\\" + strFileName + ".scr"))
+                            using (var writer = new StreamWriter(strLocation + "\\" + strTitle_2 + ".scr"))
                             {
                                 writer.WriteLine("ATTREQ");
                                 writer.WriteLine(0);

@@ -50,9 +50,8 @@ namespace AlleLix.CommonClasses
                         Convert.ToInt16(Declarations.SwitchType[k]));
                         // The script, PDF and DWG all share the drawing name. Two combinations
                         // with the same title would write to the same .scr file.
-                        string strFileName = strDrgName;
 
-                        StreamWriter scr_file = new StreamWriter(strActualPath + "\\" + strFileName + ".scr");
+                        StreamWriter scr_file = new StreamWriter(strActualPath + "\\" + strDrgName + ".scr");
                         // ATTREQ 0 makes Insert use default attribute values without prompting.
                         // Each Insert then takes exactly the six lines used below, and no extra
                         // prompt shifts the later responses.
@@ -414,9 +413,8 @@ namespace AlleLix.CommonClasses
                                 Convert.ToInt16(Declarations.strDS[d]), 0, Convert.ToInt16(OMLO[m]),
                                 Convert.ToInt16(Declarations.SwitchType[k]));
                             }
-                            string strFileName = strDrgName;
 
-                            StreamWriter scr_file = new StreamWriter(strActualPath + "\\" + strFileName + ".scr");
+                            StreamWriter scr_file = new StreamWriter(strActualPath + "\\" + strDrgName + ".scr");
                             scr_file.WriteLine("ATTREQ");
                             scr_file.WriteLine(0);
                             scr_file.WriteLine("CTAB");

@@ -46,8 +46,7 @@ namespace AlleLix.CommonClasses
                         // the PDF and the saved drawing. StreamWriter overwrites an existing file,
                         // so two combinations giving the same name leave only the last script.
                         string strscriptfilename = StandardFunctions.GetDrgTitle(true, true, System.Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, System.Convert.ToInt16(Declarations.SwitchType[k]));
-                        string strFilename = strscriptfilename;
-                        StreamWriter objStreamWriter = new StreamWriter(strScriptsPath + "\\" + strFilename + ".scr");
+                        StreamWriter objStreamWriter = new StreamWriter(strScriptsPath + "\\" + strscriptfilename + ".scr");
                         // ATTREQ 0 stops Insert from prompting for attribute values. Each Insert
                         // below then takes exactly the block path, insertion point, X scale, Y
                         // scale and rotation. Every Insert group depends on that fixed count, and
@@ -386,8 +385,7 @@ namespace AlleLix.CommonClasses
 
                                 strscriptfilename = StandardFunctions.GetDrgTitle(true, false, 0, System.Convert.ToInt16(Declarations.strDS[j]), 0, System.Convert.ToInt16(OMLO[i]), System.Convert.ToInt16(Declarations.SwitchType[k]));
                             }
-                            string strFilename = strscriptfilename;
-                            StreamWriter objStreamWriter = new StreamWriter(strScriptsPath + "\\" + strFilename + ".scr");
+                            StreamWriter objStreamWriter = new StreamWriter(strScriptsPath + "\\" + strscriptfilename + ".scr");
                             objStreamWriter.WriteLine("ATTREQ");
                             objStreamWriter.WriteLine("0");
                             objStreamWriter.WriteLine("CTAB");

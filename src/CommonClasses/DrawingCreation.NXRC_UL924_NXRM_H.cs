@@ -40,19 +40,16 @@ namespace AlleLix.CommonClasses
                         // The old-format title goes into the title block text, while the
                         // new-format title names the script, PDF and DWG.
                         string stroldTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[NXSMPNo]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                        string strFileName;
                         var strNewTitle = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[NXSMPNo]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[SWNo]));
-                        strFileName = strNewTitle;
 
-                        int AttachmentNozReading = 0;
                         // The file is named after the new-format title, so two combinations giving
                         // the same title write to the same script file and the later one wins.
-                        StreamWriter outputFile = new StreamWriter(strScriptFileSavePath + "\\" + strFileName + ".scr");
+                        StreamWriter outputFile = new StreamWriter(strScriptFileSavePath + "\\" + strNewTitle + ".scr");
                         // ATTREQ 0 makes later Insert commands take default attribute values
                         // without prompting. Otherwise the prompts would consume the script's
                         // following lines as attribute text.
                         outputFile.WriteLine("ATTREQ");
-                        outputFile.WriteLine(AttachmentNozReading);
+                        outputFile.WriteLine(0);
                         outputFile.WriteLine("CTAB");
                         outputFile.WriteLine("MODEL");
                         // Each Insert is answered with block path, insertion point, X scale, Y
@@ -334,13 +331,11 @@ namespace AlleLix.CommonClasses
                                 stroldTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(OMLO[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
                                 strNewTitle = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[DSNo]), 0, Convert.ToInt16(OMLO[RooNo]), Convert.ToInt16(Declarations.SwitchType[SWNo]));
                             }
-                            string strFileName = strNewTitle;
 
-                            int AttachmentNozReading = 0;
 
-                            StreamWriter outputFile = new StreamWriter(strScriptFileSavePath + "\\" + strFileName + ".scr");
+                            StreamWriter outputFile = new StreamWriter(strScriptFileSavePath + "\\" + strNewTitle + ".scr");
                             outputFile.WriteLine("ATTREQ");
-                            outputFile.WriteLine(AttachmentNozReading);
+                            outputFile.WriteLine(0);
                             outputFile.WriteLine("CTAB");
                             outputFile.WriteLine("MODEL");
                             outputFile.WriteLine("Insert");

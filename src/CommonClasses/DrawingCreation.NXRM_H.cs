@@ -39,10 +39,9 @@ namespace AlleLix.CommonClasses
                         string strProjectNameDwg = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]),0,0,0, Convert.ToInt16(Declarations.SwitchType[j]));
 
                         //**********************Script to Draw and Save*********************
-                        string strSavedwgfilename = strProjectNameDwg;
                         // One script per NXSMP count and switch count pair, named after the
                         // drawing.
-                        StreamWriter sw = new StreamWriter(SaveDir + @"\" + strSavedwgfilename + ".scr");
+                        StreamWriter sw = new StreamWriter(SaveDir + @"\" + strProjectNameDwg + ".scr");
 
                         // ATTREQ 0 makes Insert use default attribute values without prompting, so
                         // the fixed answer lines after each Insert stay in step with the prompts.
@@ -368,8 +367,7 @@ namespace AlleLix.CommonClasses
                             }                                                                
 
                             //**********************Script to Draw and Save*********************
-                            string strSavedwgfilename = strProjectNameDwg;
-                            StreamWriter sw = new StreamWriter(SaveDir + @"\" + strSavedwgfilename + ".scr");
+                            StreamWriter sw = new StreamWriter(SaveDir + @"\" + strProjectNameDwg + ".scr");
 
                             sw.WriteLine("ATTREQ");
                             sw.WriteLine(0);

@@ -33,10 +33,9 @@ namespace AlleLix.CommonClasses
                         // The second names the script, the PDF and the DWG.
                         string drgTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
                         string drgFileName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[j]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[k]));
-                        string scriptFileName = drgFileName;
                         // Scripts are named by title, so two combinations that give the same title
                         // write to the same .scr and only the last one survives.
-                        StreamWriter sw = new StreamWriter(strScriptFilePath + "\\" + scriptFileName + ".scr");
+                        StreamWriter sw = new StreamWriter(strScriptFilePath + "\\" + drgFileName + ".scr");
                         // ATTREQ 0 stops Insert from asking for attribute values. Otherwise those
                         // prompts would eat the script lines that follow.
                         sw.WriteLine("ATTREQ");
@@ -366,8 +365,7 @@ namespace AlleLix.CommonClasses
                                 drgTitle = StandardFunctions.GetDrgTitle(false, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
                                 drgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[i]), 0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
-                            string scriptFileName = drgFileName;
-                            StreamWriter sw = new StreamWriter(strScriptFilePath + "\\" + scriptFileName + ".scr");
+                            StreamWriter sw = new StreamWriter(strScriptFilePath + "\\" + drgFileName + ".scr");
                             sw.WriteLine("ATTREQ");
                             sw.WriteLine(0);
                             sw.WriteLine("CTAB");

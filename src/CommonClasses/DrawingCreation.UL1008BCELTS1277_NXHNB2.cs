@@ -40,8 +40,7 @@ namespace AlleLix.CommonClasses
                         string strDrgTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
                         //***********Finalname
                         string strDrgFileName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                        string strFinalScrName = strDrgFileName;
-                        StreamWriter sw = new StreamWriter(strScriptLocation + "\\" + strFinalScrName + ".scr");
+                        StreamWriter sw = new StreamWriter(strScriptLocation + "\\" + strDrgFileName + ".scr");
                         // ATTREQ 0 stops inserted blocks from prompting for attribute values,
                         // which would otherwise consume the following script lines as answers.
                         sw.WriteLine("ATTREQ");
@@ -223,12 +222,11 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("15.6795,0.67");
                         sw.WriteLine("W");
                         sw.WriteLine("0.5");
-                        string strDate = "";
                         // The date is fixed when the script is written, not when the drawing is
                         // made. In a .NET format string, "/" becomes the current culture's date
                         // separator.
-                        strDate = DateTime.Now.ToString("MM/dd/yyyy");
-                        sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate.ToString() + "}");
+                        string strDate = DateTime.Now.ToString("MM/dd/yyyy");
+                        sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate + "}");
                         sw.WriteLine("");
                         // The current layer goes back to WIRING before plotting, so the saved
                         // drawing opens on that layer.
@@ -368,8 +366,7 @@ namespace AlleLix.CommonClasses
                                 strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[m]));
                             }
 
-                            string strFinalScrName = strDrgFileName;
-                            StreamWriter sw = new StreamWriter(strScriptLocation + "\\" + strFinalScrName + ".scr");
+                            StreamWriter sw = new StreamWriter(strScriptLocation + "\\" + strDrgFileName + ".scr");
                             sw.WriteLine("ATTREQ");
                             sw.WriteLine(0);
                             sw.WriteLine("CTAB");
@@ -537,9 +534,8 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("15.6795,0.67");
                             sw.WriteLine("W");
                             sw.WriteLine("0.5");
-                            string strDate = "";
-                            strDate = DateTime.Now.ToString("MM/dd/yyyy");
-                            sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate.ToString() + "}");
+                            string strDate = DateTime.Now.ToString("MM/dd/yyyy");
+                            sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate + "}");
                             sw.WriteLine("");
                             sw.WriteLine("SETVAR");
                             sw.WriteLine("CLAYER");

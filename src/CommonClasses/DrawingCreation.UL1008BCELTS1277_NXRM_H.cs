@@ -40,10 +40,9 @@ namespace AlleLix.CommonClasses
                         string strDrgTitle = StandardFunctions.GetDrgTitle(false, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
                         string strDrgFileName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]), 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
 
-                        string strScript_FilePath = strDrgFileName;
                         // The script is named after the drawing title. Two combinations with the
                         // same title would overwrite each other's script.
-                        StreamWriter Script_File = new StreamWriter(path + "\\" + strScript_FilePath + ".scr");
+                        StreamWriter Script_File = new StreamWriter(path + "\\" + strDrgFileName + ".scr");
                         //Open Script File
                         Script_File.WriteLine("ATTREQ");
                         Script_File.WriteLine("0");
@@ -385,8 +384,7 @@ namespace AlleLix.CommonClasses
                                 strDrgFileName = StandardFunctions.GetDrgTitle(true, false, 0, Convert.ToInt16(Declarations.strDS[k]), 0, Convert.ToInt16(OMLO[l]), Convert.ToInt16(Declarations.SwitchType[j]));
                             }
 
-                            string strScript_FilePath = strDrgFileName;
-                            StreamWriter Script_File = new StreamWriter(path + "\\" + strScript_FilePath + ".scr");
+                            StreamWriter Script_File = new StreamWriter(path + "\\" + strDrgFileName + ".scr");
                             //Open Script File
                             Script_File.WriteLine("ATTREQ");
                             Script_File.WriteLine("0");

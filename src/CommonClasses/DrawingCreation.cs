@@ -188,12 +188,11 @@ namespace AlleLix.CommonClasses
                                 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
                         string strDrgName = StandardFunctions.GetDrgTitle(true, true, Convert.ToInt16(Declarations.strNxsmp[i]),
                                 0, 0, 0, Convert.ToInt16(Declarations.SwitchType[j]));
-                        string strScrFileName = strDrgName;
 
                         // The script file is named after the drawing, and StreamWriter overwrites
                         // an existing file. If two combinations give the same drawing name, only
                         // the last script survives.
-                        StreamWriter sw = new StreamWriter(strScriptFile + "\\" + strScrFileName + ".scr");
+                        StreamWriter sw = new StreamWriter(strScriptFile + "\\" + strDrgName + ".scr");
                         // ATTREQ 0 suppresses the attribute prompts during INSERT, so the fixed
                         // answer lines below stay aligned with the prompts.
                         sw.WriteLine("ATTREQ");
@@ -364,7 +363,7 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("13.55,1.12");
                         sw.WriteLine("W");
                         sw.WriteLine("2.5");
-                        sw.WriteLine("{\\L\\H0.0650;\\FARIAL;STANDALONE " + Convert.ToString(Declarations.strRoomController1) + ":}");
+                        sw.WriteLine("{\\L\\H0.0650;\\FARIAL;STANDALONE " + Declarations.strRoomController1 + ":}");
                         sw.WriteLine("");
 
                         // L, A and 0.75X set "at least" line spacing at 0.75 times, so the split
@@ -532,9 +531,8 @@ namespace AlleLix.CommonClasses
                                     0, Convert.ToInt16(OMLO[j]), Convert.ToInt16(Declarations.SwitchType[k]));
                             }
 
-                            string strScrFileName = strDrgName;
 
-                            StreamWriter sw = new StreamWriter(strScriptFile + "\\" + strScrFileName + ".scr");
+                            StreamWriter sw = new StreamWriter(strScriptFile + "\\" + strDrgName + ".scr");
                             sw.WriteLine("ATTREQ");
                             sw.WriteLine(0);
 
@@ -711,7 +709,7 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("13.55,1.12");
                             sw.WriteLine("W");
                             sw.WriteLine("2.5");
-                            sw.WriteLine("{\\L\\H0.0650;\\FARIAL;STANDALONE " + Convert.ToString(Declarations.strRoomController1) + ":}");
+                            sw.WriteLine("{\\L\\H0.0650;\\FARIAL;STANDALONE " + Declarations.strRoomController1 + ":}");
                             sw.WriteLine("");
                             sw.WriteLine("MTEXT");
                             sw.WriteLine("13.55,1");

@@ -282,7 +282,7 @@ namespace AlleLix.CommonClasses
                     {
                         strSplitTxt1 = arrStr[i];
                     }
-                    else if (boolNext == false && strSplitTxt1.Length + Convert.ToString(arrStr[i]).Length + 1 < 35)
+                    else if (boolNext == false && strSplitTxt1.Length + arrStr[i].Length + 1 < 35)
                     {
                         strSplitTxt1 = strSplitTxt1 + "," + arrStr[i];
                     }
