@@ -274,7 +274,7 @@ namespace AlleLix.CommonClasses
                         ctrlWriteFile.WriteLine("W");
                         ctrlWriteFile.WriteLine("0.5");
                         // In a .NET custom format "/" is replaced by the current culture's date
-                        // separator, so the printed date follows the machine's culture.
+                        // separator, which Create_Wiring_Diagram sets to the invariant "/".
                         string strToday = System.DateTime.Now.ToString("MM/dd/yyyy");
                         ctrlWriteFile.WriteLine("{\\H0.0650;\\FARIAL;" + strToday + "}");
                         ctrlWriteFile.WriteLine("");

@@ -281,7 +281,7 @@ namespace AlleLix.CommonClasses
                             // The text follows, and the blank line after it ends the command.
                             writer.WriteLine("MTEXT");
 
-                            writer.WriteLine("13.55,1.12"); //another unclear wild guess
+                            writer.WriteLine("13.55,1.12");
                             writer.WriteLine("W");
                             writer.WriteLine("2.5");
                             // In the MTEXT contents, \L underlines, \H sets the text height and \F
@@ -308,12 +308,11 @@ namespace AlleLix.CommonClasses
 
                             writer.WriteLine("");
                             writer.WriteLine("MTEXT");
-                            writer.WriteLine("15.6795,0.67"); //another unclear wild guess
+                            writer.WriteLine("15.6795,0.67");
                             writer.WriteLine("W");
                             writer.WriteLine("0.5");
                             // In a .NET custom format "/" is replaced by the current culture's
-                            // date separator, so the printed separator follows the machine's
-                            // regional settings.
+                            // date separator, which Create_Wiring_Diagram sets to the invariant "/".
                             string strCurrentDate = DateTime.Now.ToString("MM/dd/yyyy");
                             writer.WriteLine("{\\H0.0650;\\FARIAL;" + strCurrentDate + "}");
                             writer.WriteLine("");
@@ -640,7 +639,7 @@ namespace AlleLix.CommonClasses
                                 writer.WriteLine("1");
                                 writer.WriteLine("MTEXT");
 
-                                writer.WriteLine("13.55,1.12"); //another unclear wild guess
+                                writer.WriteLine("13.55,1.12");
                                 writer.WriteLine("W");
                                 writer.WriteLine("2.5");
                                 writer.WriteLine("{\\L\\H0.0650;\\FARIAL;NETWORKED " + Declarations.strRoomController1 + " WITH " + Declarations.strEmergencyRC + ":}");
@@ -662,7 +661,7 @@ namespace AlleLix.CommonClasses
 
                                 writer.WriteLine("");
                                 writer.WriteLine("MTEXT");
-                                writer.WriteLine("15.6795,0.67"); //another unclear wild guess
+                                writer.WriteLine("15.6795,0.67");
                                 writer.WriteLine("W");
                                 writer.WriteLine("0.5");
                                 string strCurrentDate = DateTime.Now.ToString("MM/dd/yyyy");

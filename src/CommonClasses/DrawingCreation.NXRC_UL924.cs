@@ -250,7 +250,7 @@ namespace AlleLix.CommonClasses
                         objStreamWriter.WriteLine("W");
                         objStreamWriter.WriteLine("0.5");
                         // In a .NET custom format, "/" is replaced by the current culture's date
-                        // separator, so the separator follows the machine's settings.
+                        // separator, which Create_Wiring_Diagram sets to the invariant "/".
                         string strTodayDate = DateTime.Now.ToString("MM/dd/yyyy");
                         objStreamWriter.WriteLine("{\\H0.0650;\\FARIAL;" + strTodayDate + "}");
                         objStreamWriter.WriteLine("");

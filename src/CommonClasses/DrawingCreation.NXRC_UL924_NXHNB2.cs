@@ -232,8 +232,8 @@ namespace AlleLix.CommonClasses
             sw.WriteLine("15.6795,0.67");
             sw.WriteLine("W");
             sw.WriteLine("0.5");
-            // In a custom format "/" is replaced by the current culture's date separator, so the
-            // printed separator depends on the machine's culture.
+            // In a custom format "/" is replaced by the current culture's date separator, which
+            // Create_Wiring_Diagram sets to the invariant "/".
             string strDate = System.DateTime.Now.ToString("MM/dd/yyyy");
             sw.WriteLine("{\\H0.0650;\\FARIAL;" + strDate + "}");
             sw.WriteLine("");

@@ -207,7 +207,7 @@ namespace AlleLix.CommonClasses
                         outputFile.WriteLine("W");
                         outputFile.WriteLine("0.5");
                         // In a custom format "/" is replaced by the current culture's date
-                        // separator, so the printed separator follows the machine's culture.
+                        // separator, which Create_Wiring_Diagram sets to the invariant "/".
                         string strDate = DateTime.Now.ToString("MM/dd/yyyy");
                         outputFile.WriteLine("{" + @"\H0.0650;\FARIAL;" + strDate + "}");
 

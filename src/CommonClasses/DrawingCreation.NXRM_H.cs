@@ -208,7 +208,7 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("0.5");
 
                         // "/" in a custom .NET format is the current culture's date separator, so
-                        // on some cultures the separator differs.
+                        // Create_Wiring_Diagram sets the invariant "/".
                         string strCadDate = System.DateTime.Now.ToString("MM/dd/yyyy");
                         sw.WriteLine("{\\H0.0650;\\FARIAL;" + strCadDate + "}");
                         sw.WriteLine("");

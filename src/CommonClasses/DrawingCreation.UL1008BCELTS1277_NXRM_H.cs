@@ -250,7 +250,7 @@ namespace AlleLix.CommonClasses
                         Script_File.WriteLine("W");
                         Script_File.WriteLine("0.5");
                         // In a .NET custom format "/" is the current culture's date separator, so
-                        // the printed separator follows the machine's regional settings.
+                        // Create_Wiring_Diagram sets the invariant "/".
                         string strtdate = DateTime.Now.ToString("MM/dd/yyyy");
                         Script_File.WriteLine("{\\H0.0650;\\FARIAL;" + strtdate + "}");
                         Script_File.WriteLine("");

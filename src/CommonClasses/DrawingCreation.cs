@@ -385,8 +385,8 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("15.6795,0.67");
                         sw.WriteLine("W");
                         sw.WriteLine("0.5");
-                        // In this format "/" is the culture's date separator, so the printed date
-                        // follows the machine's regional settings.
+                        // In this format "/" is the culture's date separator, which
+                        // Create_Wiring_Diagram sets to the invariant "/".
                         String strdt = DateTime.Now.ToString("MM/dd/yyyy");
                         sw.WriteLine("{\\H0.0650;\\FARIAL;" + strdt + "}");
                         sw.WriteLine("");
