@@ -1841,22 +1841,22 @@ namespace AlleLix.ViewModel
             if (HStrRoomController2 == _Controller1Text || HStrRoomController2 == _Controller2Text)
                 { intPBUController += 30; }
             if (HStrBlueThoothController == _YesOpt)
-                { intPBUController -= 1; }
+                { intPBUController -= intPDUNXBTC; }
             if (HStrBridgeRadioController == _RadioBridgeModule2)
-                { intPBUController -= 15; }
+                { intPBUController -= intPDUNXRM; }
             // Sensor quantities count only for the sensor type now chosen. An NXSMP quantity left
             // from an earlier choice is ignored once the type is occupancy or NONE, and the
             // occupancy quantities are ignored under NXSMP.
             if (HStrSensorType == _TxtNXSMP)
             {
-                 intPBUController -= (HIntNXSMPSensorQty * 3);
+                 intPBUController -= (HIntNXSMPSensorQty * intPDUNXSMPSensor);
             }
             else if (HStrSensorType == _TxtOccupancySensor)
             {
                 if (HIntNXOSOMQty!=0)
-                { intPBUController -= (HIntNXOSOMQty * 4); }
+                { intPBUController -= (HIntNXOSOMQty * IntPDUOccPancySensor); }
                 if (HIntNXOSLOQty != 0)
-                { intPBUController -= (HIntNXOSLOQty * 4); }
+                { intPBUController -= (HIntNXOSLOQty * IntPDUOccPancySensor); }
             }
             // Wall stations are charged only while a series is chosen, as Generate_Drawings passes
             // them only then. The NXSW-TH3 text must match its entry in SpecSwitchesList exactly
@@ -1864,9 +1864,9 @@ namespace AlleLix.ViewModel
             if (HStrNXWallStationSeries != _OptNone && HIntNXWallStationQty!=0)
             {
                 if (HStrNXWallStationType == "NXSW-TH3")
-                    { intPBUController -= (HIntNXWallStationQty * 15); }
+                    { intPBUController -= (HIntNXWallStationQty * intPDUNXTH3); }
                 else
-                    { intPBUController -= (HIntNXWallStationQty * 1); }
+                    { intPBUController -= (HIntNXWallStationQty * intPDUNXSwitches); }
             }
              PDULoadDet = "PBU (Total Available Power) = " + Convert.ToString(intPBUController);
             SetPropertyChanged("PDULoadDet");
@@ -1903,12 +1903,6 @@ namespace AlleLix.ViewModel
             string strMessage = "Drawing & PDF Creation Completed";
             Task drawingTask = Task.Run(() =>
             {
-                //General Input fields Passing value for Room Controller 
-
-                string RoomController1 = HStrRoomController1;
-                string RoomController2 = HStrRoomController2;
-                string EmerController = HStrEmergencyController;
-                string BridRadioController= HStrBridgeRadioController;
                 bool BlueTootheControl = false;
                 if(HStrBlueThoothController ==_YesOpt)
                 {
@@ -1938,13 +1932,11 @@ namespace AlleLix.ViewModel
                 {
                     NXSMPStSensorIdentiferQty.Add("0");
                 }
-                string WallStationSeries;
                 // When no series is chosen, the type stays NONE and the quantity is "0", so
                 // choices still held in InputDet are not passed on.
                 string WallStationType = OptNone;
                 List<string> WallStationQty = new List<string>();
-                WallStationSeries = HStrNXWallStationSeries;
-                if (WallStationSeries != OptNone)
+                if (HStrNXWallStationSeries != OptNone)
                 {
                     WallStationType = HStrNXWallStationType;
                     WallStationQty.Add(Convert.ToString(HIntNXWallStationQty));
@@ -1953,11 +1945,10 @@ namespace AlleLix.ViewModel
                 {
                     WallStationQty.Add("0");
                 }
-                string Outputloc = OutputLocation;
-                DrawingCreation _generateDrawings = new DrawingCreation(RoomController1
-                                                                      , RoomController2
-                                                                      , EmerController
-                                                                      , BridRadioController
+                DrawingCreation _generateDrawings = new DrawingCreation(HStrRoomController1
+                                                                      , HStrRoomController2
+                                                                      , HStrEmergencyController
+                                                                      , HStrBridgeRadioController
                                                                       , BlueTootheControl
                                                                       , ZoneIdentificationyOption
                                                                       , OccupancySensorOption
@@ -1966,10 +1957,10 @@ namespace AlleLix.ViewModel
                                                                       , NXDSsensorQty
                                                                       , NXOSOMsensorQty
                                                                       , NXOSLOsensorQty
-                                                                      , WallStationSeries
+                                                                      , HStrNXWallStationSeries
                                                                       , WallStationType
                                                                       , WallStationQty
-                                                                      , Outputloc
+                                                                      , OutputLocation
                                                                       );
                 _generateDrawings.Create_Wiring_Diagram();
 
