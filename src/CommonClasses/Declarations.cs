@@ -12,9 +12,9 @@ namespace AlleLix.CommonClasses
         public static string strRoomController1 = "";
         public static string strRoomController2 = "";
         public static string strEmergencyRC = "";
-        public static string strBrdige = "";
+        public static string strBridge = "";
         public static bool boolNXSMPSensor = false;
-        public static bool boolOccpancySensor = false;
+        public static bool boolOccupancySensor = false;
         public static bool boolNXBTC = false;
         public static List<string> strNxsmp = new List<string>();
         public static List<string> strDS = new List<string>();
@@ -45,8 +45,8 @@ namespace AlleLix.CommonClasses
         public static double[] PtPortSP2 = new double[3];
         public static double[] PtPortFX1 = new double[3];
         public static double[] PtPortFX2 = new double[3];
-        public static double[] PtNXSPMNXRM = new double[3];
-        public static double[] PtNXSPMNXRM_M = new double[3];
+        public static double[] PtNXSMPNXRM = new double[3];
+        public static double[] PtNXSMPNXRM_M = new double[3];
         public static double dblSwitchYDist = 1.0;
         public static double dblSwitchYDist_Ds = 1.85;
         public static double dblSwitchGap = 0.9;

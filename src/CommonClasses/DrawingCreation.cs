@@ -14,8 +14,8 @@ namespace AlleLix.CommonClasses
         /// The list arguments default to null, but the script writer reads strNxsmp.Count and the
         /// other lists, so callers must pass real lists.
         /// </summary>
-        public DrawingCreation(string _strRoomController1, string _strRoomController2 = "NONE", string _strEmergencyRC = "NONE", string _strBrdige = "NONE",
-                                 bool _boolNXBTC = false, bool _boolNXSMPSensor = false, bool _boolOccpancySensor = false, string _strNXSMPType = "",  
+        public DrawingCreation(string _strRoomController1, string _strRoomController2 = "NONE", string _strEmergencyRC = "NONE", string _strBridge = "NONE",
+                                 bool _boolNXBTC = false, bool _boolNXSMPSensor = false, bool _boolOccupancySensor = false, string _strNXSMPType = "",  
                                  List<string> _strNxsmp = null, List<string> _strDS = null, List<string> _strOM = null, List<string> _strLo = null,
                                  string _StrSwitchSeries = "NONE", string _StrSwitchType = "NONE", List<string> _SwitchType = null,
                                  string _strSaveFilePath = "")
@@ -23,10 +23,10 @@ namespace AlleLix.CommonClasses
             Declarations.strRoomController1 = _strRoomController1;
             Declarations.strRoomController2 = _strRoomController2;
             Declarations.strEmergencyRC = _strEmergencyRC;
-            Declarations.strBrdige = _strBrdige;
+            Declarations.strBridge = _strBridge;
             Declarations.boolNXBTC = _boolNXBTC;
             Declarations.boolNXSMPSensor = _boolNXSMPSensor;
-            Declarations.boolOccpancySensor = _boolOccpancySensor;
+            Declarations.boolOccupancySensor = _boolOccupancySensor;
             Declarations.strNXSMPType = _strNXSMPType;
             Declarations.strNxsmp = _strNxsmp;
             Declarations.strDS = _strDS;
@@ -76,49 +76,49 @@ namespace AlleLix.CommonClasses
             Declarations.PtPortFX2[1] = -5.741E-01;
             Declarations.PtPortFX2[2] = 0;
 
-            Declarations.PtNXSPMNXRM[0] = -7E-01;
-            Declarations.PtNXSPMNXRM[1] = -2E+00;
-            Declarations.PtNXSPMNXRM[2] = 0;
+            Declarations.PtNXSMPNXRM[0] = -7E-01;
+            Declarations.PtNXSMPNXRM[1] = -2E+00;
+            Declarations.PtNXSMPNXRM[2] = 0;
             /* Calculated all distinct poistions required for the drawing */
 
             /* Choosing the correct script according to the NX options selected */
-            if (Declarations.strEmergencyRC != "NONE" && Declarations.strBrdige != "NONE")
+            if (Declarations.strEmergencyRC != "NONE" && Declarations.strBridge != "NONE")
             {
                 if (Declarations.strEmergencyRC == "NXRC-UL924")
                 {
-                    if (Declarations.strBrdige == "NXHNB2")
+                    if (Declarations.strBridge == "NXHNB2")
                     {
                         Create_Drg_Script_NXFRCX_2RD_1RD_NXRC_UL924_NXHNB2_1C();
                     }
-                    else if (Declarations.strBrdige == "NXRM-H")
+                    else if (Declarations.strBridge == "NXRM-H")
                     {
                         Create_Drg_Script_NXFRCX_2RD_1RD_NXRC_UL924_NXRM_H_1C();
                     }
                 }
                 else if (Declarations.strEmergencyRC == "UL1008BCELTS1277")
                 {
-                    if (Declarations.strBrdige == "NXHNB2")
+                    if (Declarations.strBridge == "NXHNB2")
                     {
                         Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCELTS1277_NXHNB2_1C();
                     }
-                    else if (Declarations.strBrdige == "NXRM-H")
+                    else if (Declarations.strBridge == "NXRM-H")
                     {
                         Create_Drg_Script_NXFRCX_2RD_1RD_UL1008BCELTS1277_NXRM_H_1C();
                     }
                 }
                 else if (Declarations.strEmergencyRC == "ALCR1277")
                 {
-                    if (Declarations.strBrdige == "NXHNB2")
+                    if (Declarations.strBridge == "NXHNB2")
                     {
                         Create_Drg_Script_NXFRCX_2RD_1RD_ALCR1277_NXHNB2_1C();
                     }
-                    else if (Declarations.strBrdige == "NXRM-H")
+                    else if (Declarations.strBridge == "NXRM-H")
                     {
                         Create_Drg_Script_NXFRCX_2RD_1RD_ALCR1277_NXRM_H_1C();
                     }
                 }
             }
-            else if (Declarations.strEmergencyRC != "NONE" && Declarations.strBrdige == "NONE")
+            else if (Declarations.strEmergencyRC != "NONE" && Declarations.strBridge == "NONE")
             {
                 if (Declarations.strEmergencyRC == "NXRC-UL924")
                 {
@@ -133,13 +133,13 @@ namespace AlleLix.CommonClasses
                     Create_Drg_Script_NXFRCX_2RD_1RD_ALCR1277_1C();
                 }
             }
-            else if (Declarations.strEmergencyRC == "NONE" && Declarations.strBrdige != "NONE")
+            else if (Declarations.strEmergencyRC == "NONE" && Declarations.strBridge != "NONE")
             {
-                if (Declarations.strBrdige == "NXHNB2")
+                if (Declarations.strBridge == "NXHNB2")
                 {
                     Create_Drg_Script_NXFRCX_2RD_1RD_NXHNB2_1C();
                 }
-                else if (Declarations.strBrdige == "NXRM-H")
+                else if (Declarations.strBridge == "NXRM-H")
                 {
                     Create_Drg_Script_NXFRCX_2RD_1RD_NXRM_H_1C();
                 }

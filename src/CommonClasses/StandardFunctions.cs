@@ -25,20 +25,20 @@ namespace AlleLix.CommonClasses
         public static string GetBaseFileDet()
         {
             string strBaseFileDet = Declarations.strRoomController1;
-            if (Declarations.strEmergencyRC != "NONE" && Declarations.strBrdige != "NONE")
+            if (Declarations.strEmergencyRC != "NONE" && Declarations.strBridge != "NONE")
             {
                 // With the NXRM-H bridge the suffix shows the sensor family: _NXSMP when strNxsmp
                 // has any entry, otherwise _DS.
-                if (Declarations.strBrdige == "NXRM-H")
+                if (Declarations.strBridge == "NXRM-H")
                 {
                     if (Declarations.strNxsmp.Count > 0)
-                        strBaseFileDet = strBaseFileDet + "_" + Declarations.strEmergencyRC + "_" + Declarations.strBrdige + "_NXSMP";
+                        strBaseFileDet = strBaseFileDet + "_" + Declarations.strEmergencyRC + "_" + Declarations.strBridge + "_NXSMP";
                     else
-                        strBaseFileDet = strBaseFileDet + "_" + Declarations.strEmergencyRC + "_" + Declarations.strBrdige + "_DS";
+                        strBaseFileDet = strBaseFileDet + "_" + Declarations.strEmergencyRC + "_" + Declarations.strBridge + "_DS";
                 }
                 else
                 {
-                    strBaseFileDet = strBaseFileDet + "_" + Declarations.strEmergencyRC + "_" + Declarations.strBrdige;
+                    strBaseFileDet = strBaseFileDet + "_" + Declarations.strEmergencyRC + "_" + Declarations.strBridge;
                     // All three conditions must hold, so NXBTC is never added with two controllers
                     // or with the NXRM-H bridge.
                     if (Declarations.intNoOfController == 1 && Declarations.boolNXBTC && Declarations.strEmergencyRC == "UL1008BCELTS1277")
@@ -48,21 +48,21 @@ namespace AlleLix.CommonClasses
                     }
                 }
             }
-            else if (Declarations.strEmergencyRC == "NONE" && Declarations.strBrdige != "NONE")
+            else if (Declarations.strEmergencyRC == "NONE" && Declarations.strBridge != "NONE")
             {
-                if (Declarations.strBrdige == "NXRM-H")
+                if (Declarations.strBridge == "NXRM-H")
                 {
                     if (Declarations.strNxsmp.Count > 0)
-                        strBaseFileDet = strBaseFileDet + "_" + Declarations.strBrdige + "_NXSMP";
+                        strBaseFileDet = strBaseFileDet + "_" + Declarations.strBridge + "_NXSMP";
                     else
-                        strBaseFileDet = strBaseFileDet + "_" + Declarations.strBrdige + "_DS";
+                        strBaseFileDet = strBaseFileDet + "_" + Declarations.strBridge + "_DS";
                 }
                 else
                 {
-                    strBaseFileDet = strBaseFileDet + "_" + Declarations.strBrdige;
+                    strBaseFileDet = strBaseFileDet + "_" + Declarations.strBridge;
                 }
             }
-            else if (Declarations.strEmergencyRC != "NONE" && Declarations.strBrdige == "NONE")
+            else if (Declarations.strEmergencyRC != "NONE" && Declarations.strBridge == "NONE")
             {
                 strBaseFileDet = strBaseFileDet + "_" + Declarations.strEmergencyRC;
             }
@@ -114,8 +114,8 @@ namespace AlleLix.CommonClasses
             if (Declarations.strEmergencyRC != "NONE") //if Ecc is not NONE
                 strDrgTitle = strDrgTitle + "," + Declarations.strEmergencyRC; //adding Emergency remote controller (Emergency Control) Controller
 
-            if (Declarations.strBrdige != "NONE") //if Bridge is not NONE
-                strDrgTitle = strDrgTitle + "," + Declarations.strBrdige; //adding Bridge
+            if (Declarations.strBridge != "NONE") //if Bridge is not NONE
+                strDrgTitle = strDrgTitle + "," + Declarations.strBridge; //adding Bridge
 
             string strNXSW = Declarations.strSwitchType;
             if (strNXSW != "" && strNXSW != "NONE")
@@ -203,8 +203,8 @@ namespace AlleLix.CommonClasses
             if (Declarations.strEmergencyRC != "NONE") //if Ecc is not NONE
                 strDrgTitle = strDrgTitle + "," + Declarations.strEmergencyRC; //adding Emergency remote controller (Emergency Control) Controller
 
-            if (Declarations.strBrdige != "NONE") //if Bridge is not NONE
-                strDrgTitle = strDrgTitle + "," + Declarations.strBrdige; //adding Bridge
+            if (Declarations.strBridge != "NONE") //if Bridge is not NONE
+                strDrgTitle = strDrgTitle + "," + Declarations.strBridge; //adding Bridge
 
 
             string strSavePath = Path.Combine(Declarations.strSaveFilePath, strDrgTitle);
