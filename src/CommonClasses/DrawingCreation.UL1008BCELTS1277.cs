@@ -234,8 +234,8 @@ namespace AlleLix.CommonClasses
                         sw.WriteLine("0.75X");
                         sw.WriteLine("W");
                         sw.WriteLine("2.5");
-                        var dltitleTxt = StandardFunctions.SplitTitleText(drgTitle);
-                        sw.WriteLine("{\\H0.0720;\\FARIAL;" + dltitleTxt + "}");
+                        var strTitleSplitted = StandardFunctions.SplitTitleText(drgTitle);
+                        sw.WriteLine("{\\H0.0720;\\FARIAL;" + strTitleSplitted + "}");
                         sw.WriteLine("");
                         sw.WriteLine("MTEXT");
                         sw.WriteLine("15.6795,0.67");
@@ -542,8 +542,8 @@ namespace AlleLix.CommonClasses
                             sw.WriteLine("0.75X");
                             sw.WriteLine("W");
                             sw.WriteLine("2.5");
-                            var dltitleTxt = StandardFunctions.SplitTitleText(drgTitle);
-                            sw.WriteLine("{\\H0.0720;\\FARIAL;" + dltitleTxt + "}");
+                            var strTitleSplitted = StandardFunctions.SplitTitleText(drgTitle);
+                            sw.WriteLine("{\\H0.0720;\\FARIAL;" + strTitleSplitted + "}");
                             sw.WriteLine("");
                             sw.WriteLine("MTEXT");
                             sw.WriteLine("15.6795,0.67");
