@@ -291,9 +291,8 @@ namespace AlleLix.ViewModel
             // The selections above each rewrite or blank LabelDescText, so the label is set last
             // to name the default controller.
             LabelDescText = _Controller1Text;
-            // Recomputed from the default choices made above.
+            // Recomputed from the default choices made above; this also shows the figure.
             GetPBUForController();
-            PDULoadDet = "PBU (Total Available Power) = " + Convert.ToString(intPBUController);
             // Also hides the progress indicator and re-enables the window, so Reset restores these
             // too.
             boolProgressVisible = Visibility.Collapsed;
